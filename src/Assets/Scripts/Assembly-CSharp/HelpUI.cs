@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class HelpUI : PopBase
+{
+	public UIButton closeBtn;
+
+	private void Start()
+	{
+		UIEventListener.Get(closeBtn.gameObject).onClick = CloseBtnDown;
+		Refresh(null);
+	}
+
+	private void CloseBtnDown(GameObject go)
+	{
+		Exit();
+	}
+}

@@ -1,0 +1,109 @@
+using UnityEngine;
+
+public class TaotaiController : MatchControllderBase
+{
+    protected delegate void tipMehod();
+
+    protected tipMehod tipExec;
+    private float tt = 0f;
+    private bool lost = false;
+
+    protected ConfigManager configManager = ConfigManager.GetInstance();
+    protected override void PreMatch_End()
+    {
+        base.PreMatch_End();
+        
+        limitT = config.limittime == 0f ? 10f : config.limittime;
+    }
+
+
+    protected override bool isFinishSuccess()
+    {
+        if (instance.isStartMatch && instance.getCarNum() == 1)
+        {
+            currStar = 3;
+            isSuccess = true;
+            return true;
+        }
+
+        return false;
+    }
+
+
+    private int getCurrStar(int rr)
+    {
+        if (rr == 1)
+        {
+            return 3;
+        }
+        if (rr == 2)
+        {
+            return 2;
+        }
+        else if (rr == 3)
+        {
+            return 1;
+        }
+
+        return 0;
+    }
+
+    
+
+    protected override bool isFailue()
+    {
+        if (matchUI.time <= 0f && mycar.finishLapNum == -1)
+        {
+            matchUI.time = limitT;
+        }
+
+        if (instance.isStartMatch)
+        {
+            matchUI.tmpT += Time.deltaTime;
+
+            if (matchUI.time <= 0f)
+            {
+                matchUI.tmpT = 0f;
+                int playCount = MatchInfo.PlayerCount;
+                matchUI.setTip1Lab("The" + playCount + " place was eliminated");
+                bool isFinish = instance.deleteAICarIndex();
+                if (isFinish)
+                {
+                    int tmpStar = getCurrStar(playCount);
+                    currStar = tmpStar;
+                    //促发关卡通关
+                    if (tmpStar > 0)
+                    {
+                        isSuccess = true;
+                        lost = true;
+                    }
+                    else
+                    {
+                        isSuccess = false;
+                        lost = true;
+                    }
+
+                }
+            } 
+        }
+             
+
+                
+        return lost;
+    }
+  
+
+    public void addTime(int t)
+    {
+        
+    }
+
+    protected override void matchChengjiu()
+    {
+        configManager.FinishTaotaiDayNum++;
+        configManager.FinishTaotaiHistoryNum++;
+        configManager.isChengjiuConditionFinish(2, 32, configManager.FinishTaotaiHistoryNum);
+        configManager.isChengjiuConditionFinish(1, 32, configManager.FinishTaotaiDayNum);
+    }
+
+}

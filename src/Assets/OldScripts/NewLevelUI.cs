@@ -499,7 +499,7 @@ public class NewLevelUI : DangPage
         {
             move = 0;
         }
-        scrollView.MoveRelative(move, move);
+        scrollView.MoveRelative(new Vector3(0, move, 0));
         refreshLevelJieshao();
     }
 }

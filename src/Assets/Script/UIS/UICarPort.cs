@@ -360,8 +360,9 @@ public class UICarPort : UIBase
 
 	public void enterPVP ()
 	{
-
-	
+		GameFacadeManager.isPVP = true;
+		MatchManager.playerCarID = ConfigManager.GetInstance ().Idx;
+		GameFacadeManager.Instance.nextPage (GameState.jinjiUI);
 	}
 	private void qianghuaEffect ()
 	{

@@ -87,6 +87,54 @@ public enum PageType
 	xiadanwait,
 	top_tip,
 	LuckyBox,
+	daoju,
+	dslb_mkl,
+	duihuan,
+	fail,
+	gold,
+	goldtip,
+	jiesuan,
+	jiesuozhangjie,
+	jump,
+	libao2,
+	libao2_m,
+	libao_chaoji,
+	libao_chaoji_m,
+	libao_guoguan,
+	libao_guoguan_m,
+	libao_haohua,
+	libao_haohua_m,
+	libao_lbjn,
+	libao_lbjn_m,
+	libao_m,
+	libao_mkl,
+	libao_mkl_m,
+	libao_wudi,
+	libao_wudi_m,
+	libao_xinshou_m,
+	libaowudi,
+	libaowudi_m,
+	libaozuanshi,
+	libaozuanshi_m,
+	load,
+	lockmatch,
+	match,
+	matchsz,
+	pvpfail,
+	qiandao,
+	readymatch,
+	shijia1,
+	shijia2,
+	shijia3,
+	shijia4,
+	shijiaend,
+	shop,
+	tehui,
+	tip1,
+	tip2,
+	top,
+	victory,
+	youhui,
 };
 
 public class PageConfig
@@ -95,6 +143,7 @@ public class PageConfig
 	public string name;
 	public string res;
 	public int parentID;
+	public string peizhi, czpeizhi, dhpeizhi, songpeizhi, priceMoney, priceDiamond;
 	
 	public PageConfig(string key, string name, string res, int pid)
 	{
@@ -118,7 +167,7 @@ public class PagesConfig
 				continue; // 第一行说明
 			if (string.IsNullOrEmpty(row[i]) || string.IsNullOrEmpty(row[i].Trim()))
 				continue;
-			string[] lie = row[i].Split(',');
+			string[] lie = row[i].TrimEnd('\r').Split('\t');
 			ParseLine(lie);
 		}
 	}
@@ -126,6 +175,8 @@ public class PagesConfig
 	private void ParseLine(string[] l)
 	{
 		PageConfig pageCfg = new PageConfig(l[0], l[1], l[2], int.Parse(l[3]));
+		Array.Resize(ref l, Math.Max(l.Length, 10));
+		pageCfg.peizhi = l[4]; pageCfg.czpeizhi = l[5]; pageCfg.dhpeizhi = l[6]; pageCfg.songpeizhi = l[7]; pageCfg.priceMoney = l[8]; pageCfg.priceDiamond = l[9];
 		
 		if (cfgByPage == null) {
 			cfgByPage = new Dictionary<string, PageConfig>();

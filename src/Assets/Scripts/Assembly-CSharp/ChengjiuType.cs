@@ -1,0 +1,5 @@
+public enum ChengjiuType
+{
+	dayType = 1,
+	historyType = 2
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// 修改名字
+/// </summary>
+public class xiugaitouxiangUI : PopBase
+{
+    public UILabel nameL;
+    public UIButton confirmBtn;
+    public UIButton closeBtn;
+
+    void Start()
+    {
+        UIEventListener.Get(confirmBtn.gameObject).onClick = confirmDown;
+        UIEventListener.Get(closeBtn.gameObject).onClick = closeDown;
+    }
+
+    void confirmDown(GameObject go)
+    {
+        GameFacadeManager.Instance.savePvpPlayer(nameL.text);
+    }
+
+    void closeDown(GameObject go)
+    {
+        close();
+    }
+
+    public void close()
+    {
+        Exit();
+    }
+}

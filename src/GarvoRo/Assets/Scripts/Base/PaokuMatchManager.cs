@@ -1,0 +1,4 @@
+// retrograde: the time race's rules
+public class PaokuMatchManager : TimeMatchController
+{
+}

@@ -1,0 +1,53 @@
+using UnityEngine;
+
+/// <summary>
+/// 结算
+/// </summary>
+public class Jiesuan : PopBase
+{
+    public UILabel titleL;
+    public UILabel starL;
+    public UIButton backBtn;
+    public UIButton againBtn;
+    private bool isSuccess;
+
+    public bool IsSuccess
+    {
+        get { return isSuccess; }
+        set
+        {
+            isSuccess = value;
+            titleL.text = isSuccess ? "victory" : "fail";
+            starL.text = ConfigManager.GetInstance().getPrefsLevelStar(ConfigManager.GetInstance().CurrLevel).ToString();
+        }
+    }
+
+    public override void Refresh(object refreshData)
+    {
+        base.Refresh(refreshData);
+        if (MatchControllderBase.instance != null)
+        {
+            IsSuccess = MatchControllderBase.instance.isSuccess;
+        }
+    }
+
+    void Start()
+    {
+        UIEventListener.Get(backBtn.gameObject).onClick = backDown;
+        UIEventListener.Get(againBtn.gameObject).onClick = againDown;
+    }
+
+    void backDown(GameObject go)
+    {
+        Exit();
+        Time.timeScale = 1f;
+        GameFacadeManager.Instance.nextPage(GameState.backLevel);
+    }
+
+    void againDown(GameObject go)
+    {
+        Exit();
+        Time.timeScale = 1f;
+        GameFacadeManager.Instance.nextPage(GameState.backChuji);
+    }
+}

@@ -41,8 +41,8 @@ namespace UnityEngine
         public int renderQueue { get; set; } = 2000;
         public void SetTextureOffset(string propertyName, Vector2 offset) { offsets[propertyName] = offset; }
         public void SetTextureScale(string propertyName, Vector2 scale) { scales[propertyName] = scale; }
-        public Vector2 GetTextureOffset(string propertyName) { return offsets.TryGetValue(propertyName, out Vector2 v) ? v : Vector2.zero; }
-        public Vector2 GetTextureScale(string propertyName) { return scales.TryGetValue(propertyName, out Vector2 v) ? v : Vector2.one; }
+        public Vector2 GetTextureOffset(string propertyName) { return offsets.TryGetValue(propertyName, out Vector2 v) ? v : default(Vector2); }
+        public Vector2 GetTextureScale(string propertyName) { return scales.TryGetValue(propertyName, out Vector2 v) ? v : new Vector2(1, 1); }
     }
 
     public class Renderer : Component
@@ -52,6 +52,8 @@ namespace UnityEngine
         public Material sharedMaterial { get { return shared ??= new Material(); } set { shared = value; } }
         public Material material { get { return own ??= new Material { name = sharedMaterial.name + " (Instance)" }; } set { own = value; } }
     }
+
+    public class MeshRenderer : Renderer { }
 
     public class Collider : Component
     {

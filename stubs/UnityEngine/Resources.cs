@@ -2,7 +2,7 @@
 //
 // Prefab file (Resources/<path>.prefab): text, one object per line, the first line is the root; 2 spaces of
 // indentation per level give the hierarchy; lines starting with '#' are comments. Tokens are separated by spaces:
-// the first is the object's name; `Type` (upper-case, no '=') adds that component; `field=value` sets a public
+// the first is the object's name; `Type` (any other token without '=') adds that component; `field=value` sets a public
 // field or property of the component just before it (of the object itself before any component): int, float, bool,
 // string ("quotes" for spaces), enum member name, `a,b,c` for an array of those, and for a GameObject/Component field
 // the name of a descendant of the root (created as a child of the current object with that component when absent;
@@ -40,24 +40,10 @@ namespace UnityEngine
         public static T Load<T>(string path) where T : Object { return Load(path) as T; }
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true, progress = 1 }; }
 
-        // Unity's paths are case-insensitive: match each part of the path ignoring case.
         static string FindFile(string rel)
         {
-            string dir = Path.Combine(AppContext.BaseDirectory, "Resources");
-            string[] parts = rel.Split('/');
-            for (int i = 0; i < parts.Length; i++)
-            {
-                string exact = Path.Combine(dir, parts[i]);
-                bool isLast = i == parts.Length - 1;
-                if (isLast ? File.Exists(exact) : Directory.Exists(exact)) { dir = exact; continue; }
-                if (!Directory.Exists(dir)) return null;
-                string found = null;
-                foreach (string e in isLast ? Directory.GetFiles(dir) : Directory.GetDirectories(dir))
-                    if (string.Equals(Path.GetFileName(e), parts[i], StringComparison.OrdinalIgnoreCase)) { found = e; break; }
-                if (found == null) return null;
-                dir = found;
-            }
-            return dir;
+            string f = Path.Combine(AppContext.BaseDirectory, "Resources", rel);
+            return File.Exists(f) ? f : null;
         }
     }
 
@@ -100,7 +86,7 @@ namespace UnityEngine
                         int eq = t.IndexOf('=');
                         if (t == "inactive") g.selfActive = false;
                         else if (eq > 0) pending.Add(new Pending { target = target, owner = g, key = t.Substring(0, eq), value = t.Substring(eq + 1) });
-                        else if (char.IsUpper(t[0]))
+                        else
                         {
                             Type type = FindType(t);
                             if (type == null) { Debug.LogError(file + ": unknown component " + t); continue; }

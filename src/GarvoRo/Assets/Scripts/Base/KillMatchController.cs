@@ -1,18 +1,36 @@
 using UnityEngine;
 
-// versus: knock out the level's number (finishLapNum) of AI cars with lightning before the time runs out
+// versus: knock AI cars out with lightning; all finishLapNum of them wins at once,
+// else when the time runs out star1num..star3num knocked out give the stars
 public class KillMatchController : MatchControllderBase
 {
+    private int getKillNum()
+    {
+        return MatchManager.Instance.cars.Count - getCarNum();
+    }
+
+    private int getKillStar()
+    {
+        int n = getKillNum();
+        return n >= config.star3num ? 3 : (n >= config.star2num ? 2 : (n >= config.star1num ? 1 : 0));
+    }
+
     protected override bool isFailue()
     {
-        return isTimeOut();
+        if (isTimeOut())
+        {
+            currStar = getKillStar();
+            isSuccess = currStar > 0;
+            return true;
+        }
+        return false;
     }
 
     protected override bool isFinishSuccess()
     {
-        int aiNum = MatchManager.Instance.cars.Count - 1;
-        if (isStartMatch && aiNum + 1 - getCarNum() >= Mathf.Clamp(config.finishLapNum, 1, aiNum))
+        if (getKillNum() >= Mathf.Clamp(config.finishLapNum, 1, MatchManager.Instance.cars.Count - 1))
         {
+            currStar = getKillStar();
             isSuccess = true;
             return true;
         }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// the race's rules; also runs LAP and GOLD races: finish the laps in the top three
+// the race's rules; also runs LAP and GOLD races: finish the laps, stars by place
 public class MatchControllderBase : MonoBehaviour
 {
     public static MatchControllderBase instance;
@@ -19,6 +19,7 @@ public class MatchControllderBase : MonoBehaviour
 
     private bool isStart = false;
     private bool isEnd = false;
+    private bool isKeepgoing = false;
 
     void Awake()
     {
@@ -85,17 +86,18 @@ public class MatchControllderBase : MonoBehaviour
         return n;
     }
 
-    private int getTimeStar()
+    // stars for a time or a place: at most star3num / star2num / star1num
+    private int getStar(float v)
     {
-        if (useTime <= config.star3num)
+        if (v <= config.star3num)
         {
             return 3;
         }
-        if (useTime <= config.star2num)
+        if (v <= config.star2num)
         {
             return 2;
         }
-        if (useTime <= config.star1num)
+        if (v <= config.star1num)
         {
             return 1;
         }
@@ -152,10 +154,10 @@ public class MatchControllderBase : MonoBehaviour
         }
     }
 
-    // lost once more AI cars have finished than the level's stars allow
+    // lost once the player can no longer finish within star1num place
     protected virtual bool isFailue()
     {
-        if (getFinishNum() > 3 - Mathf.Max(config.finishStar, 1))
+        if (getFinishNum() + 1 > config.star1num)
         {
             isSuccess = false;
             return true;
@@ -167,7 +169,7 @@ public class MatchControllderBase : MonoBehaviour
     {
         if (mycar.finishLapNum >= config.finishLapNum)
         {
-            currStar = 3 - getFinishNum();
+            currStar = getStar(getFinishNum() + 1);
             isSuccess = true;
             return true;
         }
@@ -200,7 +202,7 @@ public class MatchControllderBase : MonoBehaviour
         {
             if (currStar == 0)
             {
-                currStar = getTimeStar();
+                currStar = getStar(useTime);
             }
             if (currStar > cm.getPrefsLevelStar(level))
             {
@@ -212,11 +214,12 @@ public class MatchControllderBase : MonoBehaviour
             }
             ui.openUI(PageType.victory);
         }
-        else if (testCar == -1 && (this is TimeMatchController || this is KillMatchController || this is AddTimeMatchController))
+        else if (testCar == -1 && !isKeepgoing && (this is TimeMatchController || this is KillMatchController || this is AddTimeMatchController))
         {
-            // a timed race ran out: offer more time (SaicheJyUI), whose close opens the fail page
+            // a timed race ran out: offer more time once (SaicheJyUI, whose Refresh does not show it again)
+            isKeepgoing = true;
             Time.timeScale = 0f;
-            ui.openUI(PageType.sckeepgoing);
+            ui.openUI(PageType.sckeepgoing).gameObject.SetActive(true);
             return;
         }
         else if (testCar == -1 && GameFacadeManager.shijiaFailIndex++ == 0)

@@ -17,28 +17,26 @@ public static class MatchInfo
         }
     }
 
-    // the player's item use: PvP spends the race's pvpskill items, other races CurrItem1-3
+    // the player's item use: spends CurrItem1-3 (sprint, shield, lightning) and does the effect
     public static void PerformSkill(SkillType t)
     {
         MatchControllderBase m = MatchControllderBase.instance;
         ConfigManager cm = ConfigManager.GetInstance();
-        GameFacadeManager gm = GameFacadeManager.Instance;
-        bool pvp = MatchManager.matchType == MatchType.JINJI_MATCH;
         Car to = m.mycar;
         if (t == SkillType.SpeedUp)
         {
-            if ((pvp ? gm.pvpskill1 : cm.CurrItem1) <= 0) return;
-            if (pvp) gm.pvpskill1--; else cm.CurrItem1 = -1;
+            if (cm.CurrItem1 <= 0) return;
+            cm.CurrItem1 = -1;
         }
         else if (t == SkillType.Shield)
         {
-            if ((pvp ? gm.pvpskill2 : cm.CurrItem2) <= 0) return;
-            if (pvp) gm.pvpskill2--; else cm.CurrItem2 = -1;
+            if (cm.CurrItem2 <= 0) return;
+            cm.CurrItem2 = -1;
         }
         else
         {
-            if ((pvp ? gm.pvpskill3 : cm.CurrItem3) <= 0) return;
-            if (pvp) gm.pvpskill3--; else cm.CurrItem3 = -1;
+            if (cm.CurrItem3 <= 0) return;
+            cm.CurrItem3 = -1;
             // the lightning strikes the leading car still racing
             to = null;
             foreach (Car c in MatchManager.Instance.cars)

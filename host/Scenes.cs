@@ -27,10 +27,9 @@ public static class Scenes
         go.SetActive(true);
     }
 
-    static void BuildLogin()
+    // Each scene holds its own UI root (a new UIManager with no pages); only the GameFacade object is kept.
+    static void BuildUIRoot()
     {
-        // The boot objects are kept across scenes (DontDestroyOnLoad); they are built once.
-        if (GameObject.Find("GameFacade") != null) return;
         GameObject ui = Make("UI Root", null, typeof(UIManager));
         GameObject head = Make("headPanel", ui.transform);
         head.SetActive(true);
@@ -39,20 +38,28 @@ public static class Scenes
         manager.headPanel = head;
         manager.maskUI = mask.GetComponent<UISprite>();
         manager.maskPanel = mask.GetComponent<UIPanel>();
-        GameObject facade = Make("GameFacade", null, typeof(GameFacadeManager), typeof(SoundController),
-            typeof(TaskManager), typeof(GameAdsManager), typeof(GameStart));
         Show(ui);
-        Show(facade);
+    }
+
+    static void BuildLogin()
+    {
+        BuildUIRoot();
+        // The GameFacade object is kept across scenes (DontDestroyOnLoad): it is built once.
+        if (GameObject.Find("GameFacade") != null) return;
+        Show(Make("GameFacade", null, typeof(GameFacadeManager), typeof(SoundController),
+            typeof(TaskManager), typeof(GameAdsManager), typeof(GameStart)));
     }
 
     static void BuildGarage()
     {
+        BuildUIRoot();
         Show(Make("CarPort", null));
         Show(Make("Camera", null, typeof(AudioSource), typeof(Circler)));
     }
 
     static void BuildRace()
     {
+        BuildUIRoot();
         Show(Make("MatchManager", null, typeof(MatchManager)));
         GameObject cam = Make("Main Camera", null, typeof(Camera), typeof(CarCamera), typeof(AudioSource));
         cam.tag = "MainCamera";

@@ -19,7 +19,6 @@ public class MatchControllderBase : MonoBehaviour
 
     private bool isStart = false;
     private bool isEnd = false;
-    private bool isKeepgoing = false;
 
     void Awake()
     {
@@ -214,12 +213,11 @@ public class MatchControllderBase : MonoBehaviour
             }
             ui.openUI(PageType.victory);
         }
-        else if (testCar == -1 && !isKeepgoing && (this is TimeMatchController || this is KillMatchController || this is AddTimeMatchController))
+        else if (testCar == -1 && (this is TimeMatchController || this is KillMatchController || this is AddTimeMatchController))
         {
-            // a timed race ran out: offer more time once (SaicheJyUI, whose Refresh does not show it again)
-            isKeepgoing = true;
+            // a timed race ran out: offer more time (SaicheJyUI)
             Time.timeScale = 0f;
-            ui.openUI(PageType.sckeepgoing).gameObject.SetActive(true);
+            ui.openUI(PageType.sckeepgoing);
             return;
         }
         else if (testCar == -1 && GameFacadeManager.shijiaFailIndex++ == 0)

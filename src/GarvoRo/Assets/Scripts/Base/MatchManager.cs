@@ -66,15 +66,6 @@ public class MatchManager : MonoBehaviour
         current.mycar = mycar;
         current.config = level;
         current.matchUI = UIManager.GetInstance().openUI(PageType.match) as NewMatchUI;
-        UIManager.GetInstance().closeUI(PageType.load);
-    }
-
-    void OnDestroy()
-    {
-        if (UIManager.GetInstance() != null)
-        {
-            UIManager.GetInstance().closeUI(PageType.match);
-        }
     }
 
     private T addCar<T>(string carName, float speed, float acc) where T : Car

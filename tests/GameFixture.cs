@@ -1,6 +1,8 @@
 // The one shared test helper: a fresh game per test (own PlayerPrefs file and device id), booted through the host.
 using System;
 using System.IO;
+using System.Linq;
+using Microsoft.AspNetCore.Builder;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -22,6 +24,18 @@ public sealed class GameFixture : IDisposable
         Environment.SetEnvironmentVariable("http_proxy", proxy ?? ClosedPort());
         Engine.Reset();
         if (boot) Host.Boot();
+    }
+
+    /// <summary>The game-server stand-in, started once on a free loopback port; Today is its date.</summary>
+    public static DateTime Today = DateTime.Today;
+    static WebApplication server;
+    public static string ServerUrl
+    {
+        get
+        {
+            if (server == null) server = GameServer.Start("http://127.0.0.1:0", () => Today);
+            return server.Urls.First();
+        }
     }
 
     static string ClosedPort()

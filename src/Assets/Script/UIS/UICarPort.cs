@@ -597,6 +597,7 @@ public class UICarPort : UIBase
 		
 		
 		carSp.spriteName = carCfg.carlogo;
+		levelSp.spriteName = carCfg.level;
 		carname.text = carCfg.cname;
    		carSp.GetComponent<UISprite>().MakePixelPerfect(); 
 		

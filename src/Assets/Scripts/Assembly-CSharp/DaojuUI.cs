@@ -167,7 +167,7 @@ public class DaojuUI : PopBase
 	private void confirmDown(GameObject go)
 	{
 		int num = int.Parse(countL.text);
-		bool flag = GameFacadeManager.Instance.payFailByGotoShop(num, 0, false, true);
+		bool flag = GameFacadeManager.Instance.isEnoughMoney(num);
 		if (!flag)
 		{
 			active = false;

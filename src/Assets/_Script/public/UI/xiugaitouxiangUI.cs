@@ -25,8 +25,13 @@ public class xiugaitouxiangUI : PopBase
         close();
     }
 
+    // closes the page; the profile page under it shows the new name
     public void close()
     {
         Exit();
+        if (UIManager.GetInstance().isExistPage(PageType.vip) && UIManager.GetInstance().getUI(PageType.vip).isOpen)
+        {
+            UIManager.GetInstance().getUI(PageType.vip).Refresh(null);
+        }
     }
 }

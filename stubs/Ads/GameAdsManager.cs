@@ -13,6 +13,12 @@ public class GameAdsManager : MonoBehaviour
 		Instance = this;
 	}
 
+	// the SDK's switch for the game's own gift-pack pop-ups: on (its payment switch hazyControlStatus stays 0)
+	void Start()
+	{
+		GameFacadeManager.Instance.isControlOpenLibao = true;
+	}
+
 	public void launchShowInterstitial()
 	{
 		Debug.Log("GameAdsManager: no ads here, no interstitial shown");

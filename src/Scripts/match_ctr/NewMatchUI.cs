@@ -32,7 +32,7 @@ public class NewMatchUI : UIBase
         {
             return;
         }
-        time = m.limitT - tmpT;
+        time = m.limitT - (m is TaotaiController ? tmpT : m.useTime);
         timeL.text = ((int)Mathf.Max(time, 0f)).ToString();
         useTimeL.text = ((int)m.useTime).ToString();
     }

@@ -1,0 +1,250 @@
+using UnityEngine;
+using Xunit;
+
+// Jobs 8 and 9: a race of each match type through the host, and the rule edges the results rest on.
+public class RaceTests
+{
+    static ConfigManager Cm { get { return ConfigManager.GetInstance(); } }
+
+    // level page, a level, its ready page, the race up to the end of the countdown; then the given commands
+    static string Race(GameFixture g, string level, params string[] then)
+    {
+        g.Run("click pveBtn", "click guaObj/" + level + "/btn");
+        return Go(g, then);
+    }
+
+    static string Go(GameFixture g, params string[] then)
+    {
+        g.Run("click level(Clone)/startBtn", "wait 1", "click readymatch(Clone)/startBtn", "wait 4");
+        g.Run(then);
+        return g.Show();
+    }
+
+    static string Again(GameFixture g, params string[] then)
+    {
+        g.Run("click victory(Clone)/againBtn", "wait 2", "click readymatch(Clone)/startBtn", "wait 4");
+        g.Run(then);
+        return g.Show();
+    }
+
+    static string WaitFor(GameFixture g, string text)
+    {
+        string s = g.Show();
+        for (int i = 0; i < 60 && !s.Contains(text); i++) s = g.Run("wait 0.5") + g.Show();
+        return s;
+    }
+
+    [Fact]
+    public void LapRaceStarsByPlaceBestKept()
+    {
+        using var game = new GameFixture();
+        string s = Race(game, "l0", "trigger PlayerCar FinishLine", "trigger PlayerCar FinishLine", "wait 1");
+        Assert.Contains("titleL: victory", s);
+        Assert.Equal(3, Cm.getPrefsLevelStar(1));
+        Assert.Equal(1, Cm.FinishLevel);
+        // second place (AI cars finish 2 laps at 54.5 s, 57 s, 60 s): 2 stars, the best 3 kept
+        s = Again(game, "wait 56", "trigger PlayerCar FinishLine", "trigger PlayerCar FinishLine", "wait 1");
+        Assert.Equal(2, MatchControllderBase.instance.currStar);
+        Assert.Contains("starL: 3", s);
+        Assert.Equal(3, Cm.getPrefsLevelStar(1));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void LapLossOffersTestDriveThenFailPages()
+    {
+        using var game = new GameFixture();
+        GameFacadeManager.shijiaFailIndex = 0;
+        string s = Race(game, "l0", "wait 61");
+        Assert.Contains("Get Dragon!", s);
+        game.Run("click newgift(Clone)/confirmBtn", "wait 6");
+        Assert.Equal(9, Player.GetInstance().UserMod.equipParts.testCarID);
+        s = game.Run("wait 61") + game.Show();
+        Assert.Contains("page fail(Clone)", s);
+        Assert.DoesNotContain("newgift", s);
+        s = game.Run("click fail(Clone)/backBtn", "wait 0.5") + game.Show();
+        Assert.Contains("titleL: fail", s);
+        game.Run("click jiesuan(Clone)/backBtn", "wait 2");
+        Assert.Contains("page level(Clone)", game.Show());
+        Assert.Equal(0, Cm.getPrefsLevelStar(1));
+        Assert.Equal(0, Cm.FinishLevel);
+    }
+
+    [Fact]
+    public void TimeRaceStarThresholdAndExtension()
+    {
+        using var game = new GameFixture();
+        Cm.FinishLevel = 5;
+        // 2 laps in about 81 s: past the 3-star 80 s, within the 2-star 100 s
+        string s = Race(game, "l1", "wait 40", "trigger PlayerCar FinishLine", "wait 41", "trigger PlayerCar FinishLine", "wait 1");
+        Assert.Contains("titleL: victory", s);
+        Assert.Equal(2, Cm.getPrefsLevelStar(2));
+        Assert.Equal(1, Cm.FinishTimeHistoryNum);
+        // 150 s run out: SaicheJyUI's continue pays 500 and adds 30 s, then the time runs out again
+        s = Again(game, "wait 152");
+        Assert.Contains("timeL: +30s", s);
+        Assert.Contains("btnL: 500", s);
+        s = game.Run("click sckeepgoing(Clone)/jixuBtn", "wait 25") + game.Show();
+        Assert.DoesNotContain("sckeepgoing(Clone)", s);
+        Assert.Equal(2500, Cm.Money);
+        s = game.Run("wait 6") + game.Show();
+        Assert.Contains("sckeepgoing(Clone)", s);
+        // too few coins: goumaidef, whose close leads to the fail page
+        Cm.Money = -2400;
+        game.Run("click sckeepgoing(Clone)/jixuBtn", "wait 0.5", "click goumaidef(Clone)/closeBtn", "wait 0.5");
+        Assert.Contains("page fail(Clone)", game.Show());
+        Assert.Equal(100, Cm.Money);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void KillRaceLightningAndItemShop()
+    {
+        using var game = new GameFixture();
+        Cm.FinishLevel = 5;
+        string s = Race(game, "l2", "click skill3Btn", "click skill3Btn", "wait 0.5");
+        Assert.Contains("item3L: 0", s);
+        Assert.Equal(2, MatchInfo.PlayerCount);
+        // no lightning left: the item shop, 10 for 3000; 11 are too dear
+        s = game.Run("click skill3Btn", "wait 0.1") + game.Show();
+        Assert.Contains("countL: 3000", s);
+        game.Run("click daoju(Clone)/rightBtn", "click daoju(Clone)/confirmBtn", "wait 0.1");
+        Assert.Contains("page goumaidef(Clone)", game.Show());
+        game.Run("click goumaidef(Clone)/closeBtn", "click skill3Btn", "click daoju(Clone)/leftBtn", "click daoju(Clone)/confirmBtn", "wait 0.1");
+        Assert.Equal(300, Cm.Money);
+        Assert.Equal(9, Cm.CurrItem3);
+        s = game.Run("click skill3Btn", "wait 0.5") + game.Show();
+        Assert.Contains("titleL: victory", s);
+        Assert.Equal(3, Cm.getPrefsLevelStar(3));
+    }
+
+    [Fact]
+    public void EliminationDropsTheLastPlaced()
+    {
+        using var game = new GameFixture();
+        Cm.FinishLevel = 5;
+        // a lap at 10 s: the slowest AI car is last at 20 s; at 40 s the player is last of three
+        string s = Race(game, "l3", "wait 10", "trigger PlayerCar FinishLine", "wait 11");
+        Assert.Contains("The4 place was eliminated", s);
+        Assert.False(MatchManager.Instance.cars[1].gameObject.activeSelf);
+        Assert.True(MatchManager.Instance.cars[3].gameObject.activeSelf);
+        s = game.Run("wait 20") + game.Show();
+        Assert.Contains("titleL: victory", s);
+        Assert.Equal(1, Cm.getPrefsLevelStar(4));
+        Assert.Equal(1, Cm.FinishTaotaiHistoryNum);
+    }
+
+    [Fact]
+    public void GoldRaceNeedsTicketOrCoins()
+    {
+        using var game = new GameFixture();
+        Cm.FinishLevel = 5;
+        Cm.Money = -2800;
+        game.Run("click pveBtn", "click guaObj/l4/btn", "click level(Clone)/startBtn");
+        Assert.Contains("page gold(Clone)", game.Show());
+        game.Run("click gold(Clone)/closeBtn");
+        Cm.Money = 2800;
+        string s = Go(game, "trigger Magnet1 PlayerCar", "wait 1");
+        Assert.Equal(2700, Cm.Money);
+        Assert.InRange(MatchControllderBase.instance.mycar.magnetTime, 8.5f, 9.5f);
+        Assert.Null(GameObject.Find("Magnet1"));
+        s = game.Run("trigger PlayerCar FinishLine", "wait 0.5") + game.Show();
+        Assert.Contains("titleL: victory", s);
+        Assert.Equal(3, Cm.getPrefsLevelStar(5));
+    }
+
+    [Fact]
+    public void RetrogradeExtensionSpendsTheItems()
+    {
+        using var game = new GameFixture();
+        Cm.FinishLevel = 5;
+        string s = Race(game, "l5", "wait 121");
+        Assert.Contains("sckeepgoing(Clone)", s);
+        s = game.Run("click sckeepgoing(Clone)/jixuBtn", "wait 1") + game.Show();
+        Assert.Contains("item1L: 1", s);
+        Assert.Contains("item3L: 1", s);
+        Assert.Equal(2500, Cm.Money);
+        s = game.Run("trigger PlayerCar FinishLine", "wait 0.5") + game.Show();
+        Assert.Contains("titleL: victory", s);
+        Assert.Equal(6, Cm.FinishLevel);
+    }
+
+    [Fact]
+    public void AddTimeRaceLapsAddTime()
+    {
+        using var game = new GameFixture();
+        Cm.FinishLevel = 6;
+        Cm.setUnLockBigLevel(2);
+        // 40 s, plus 40 s for the lap at 30 s
+        game.Run("click pveBtn");
+        Assert.Contains("zhangName: season 2", game.Show());
+        game.Run("click guaObj/l0/btn");
+        string s = Go(game, "wait 30", "trigger PlayerCar FinishLine", "wait 20");
+        Assert.DoesNotContain("sckeepgoing(Clone)", s);
+        Assert.Contains("timeL: 29", s);
+        s = game.Run("wait 31") + game.Show();
+        Assert.Contains("sckeepgoing(Clone)", s);
+        s = game.Run("click sckeepgoing(Clone)/jixuBtn", "trigger PlayerCar FinishLine", "trigger PlayerCar FinishLine", "wait 0.5") + game.Show();
+        Assert.Contains("titleL: victory", s);
+        Assert.Equal(7, Cm.FinishLevel);
+        Assert.Equal(2, Cm.getPrefsLevelStar(7));
+    }
+
+    static string EnterPvp(GameFixture g, string name)
+    {
+        g.Run("send carport(Clone) pvpDown", "wait 0.5", "type touxiang(Clone)/nameL " + name, "click touxiang(Clone)/confirmBtn", "wait 0.5");
+        string s = g.Show();
+        g.Run("send carport(Clone) pvpDown", "wait 0.5");
+        return s;
+    }
+
+    [Fact]
+    public void PvpWinWithShieldAgainstLightning()
+    {
+        using (var off = new GameFixture())
+            Assert.Contains("请连接网络", off.Run("send carport(Clone) pvpDown", "wait 0.5") + off.Show());
+        using var game = new GameFixture(GameFixture.ServerUrl);
+        Assert.Contains("不能含非法字符!", EnterPvp(game, "bad!name"));
+        Assert.DoesNotContain("page pvp(Clone)", game.Show());
+        EnterPvp(game, "Racer1");
+        Assert.Contains("page pvp(Clone)", game.Show());
+        game.Run("click pvp(Clone)/startBtn", "wait 6");
+        Assert.Equal("map6", Application.loadedLevelName);
+        WaitFor(game, "对方打算发动闪电攻击");
+        game.Run("click skill2Btn");
+        Assert.Contains("成功抵挡对手攻击", WaitFor(game, "抵挡"));
+        Assert.Equal(1f, MatchControllderBase.instance.mycar.speedRate);
+        string s = game.Run("trigger PlayerCar FinishLine", "wait 0.5") + game.Show();
+        Assert.Contains("page pvp(Clone)", s);
+        Assert.Equal(1, Cm.FinishJinjiHistoryNum);
+        Assert.Equal(1, Cm.CurrItem2);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void PvpLossRevengeAndBackPaths()
+    {
+        using var game = new GameFixture(GameFixture.ServerUrl);
+        EnterPvp(game, "Racer2");
+        game.Run("click pvp(Clone)/startBtn", "wait 6");
+        Assert.Contains("抵挡失败", WaitFor(game, "抵挡"));
+        string s = game.Run("wait 30") + game.Show();
+        Assert.Contains("priceL: 3000", s);
+        Cm.Money = -2000;
+        game.Run("click lose(Clone)/fucouBtn", "wait 0.1");
+        Assert.Contains("page lose(Clone)", game.Show());
+        game.Run("click lose(Clone)/closeBtn", "wait 0.1");
+        Assert.Equal(1050, Cm.Money);
+        game.Run("click pvpfail(Clone)/selectBtn", "wait 2");
+        Assert.Equal("cheku", Application.loadedLevelName);
+        Assert.Contains("page pvp(Clone)", game.Show());
+        // a second loss; revenge pays 3000 and the next race starts with the power-up
+        Cm.Money = 2000;
+        game.Run("click pvp(Clone)/startBtn", "wait 40", "click lose(Clone)/fucouBtn", "wait 2");
+        Assert.Equal(50, Cm.Money);
+        game.Run("click readymatch(Clone)/startBtn", "wait 6");
+        Assert.Equal(22 * 1.15f, MatchControllderBase.instance.mycar.maxSpeed, 2);
+        Assert.Equal(0, Cm.FinishJinjiHistoryNum);
+        Assert.Empty(Engine.Errors);
+    }
+}

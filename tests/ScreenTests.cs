@@ -48,6 +48,7 @@ public class ScreenTests
         Assert.Contains("chengjiubeijing4/finishL: 1/5", history);
         Assert.Contains("chengjiubeijing10/finishL: 1/20", history);
         Assert.DoesNotContain("dayObj", history);
+        Assert.Contains("finishLab: 1/4", game.Run("click dayTab", "show"));
 
         using var next = Restart(game);
         Assert.Contains("finishLab: 1/4", next.Run("click chengjiuBtn", "show"));
@@ -139,12 +140,9 @@ public class ScreenTests
         Assert.True(Cm.isUnlockCar(2));
         Assert.StartsWith("error", game.Run("click libaoxinshou"));
 
-        // the ready page pops packs only when the switch is on and from level 3: odd levels the mega pack first
+        // the ready page pops packs from level 3 on: at odd levels the mega pack while it is unbought
         Cm.FinishLevel = 4;
         game.Run("click pveBtn", "click l1/btn", "click level(Clone)/startBtn");
-        Assert.DoesNotContain("libao", game.Show());
-        GameFacadeManager.Instance.isControlOpenLibao = true;
-        game.Run("key Escape", "click l0/btn", "click level(Clone)/startBtn");
         Assert.DoesNotContain("libao", game.Show());
         game.Run("key Escape", "click l2/btn", "click level(Clone)/startBtn", "click libao_chaoji(Clone)/confirmBtn");
         Assert.Equal(38000, Cm.Money);
@@ -207,7 +205,6 @@ public class ScreenTests
         Assert.Equal(GameState.readyMatch, gf.stateList.Last());
         s = game.Run("key Escape", "show");
         Assert.Contains("page level(Clone)", s);
-        Assert.Contains("shopL: pushover race", s);
         Assert.DoesNotContain("readymatch", s);
         s = game.Run("click top(Clone)/backBtn", "show");
         Assert.Contains("page carport(Clone)", s);

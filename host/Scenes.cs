@@ -45,9 +45,10 @@ public static class Scenes
     {
         BuildUIRoot();
         // The GameFacade object is kept across scenes (DontDestroyOnLoad): it is built once.
-        if (GameObject.Find("GameFacade") != null) return;
-        Show(Make("GameFacade", null, typeof(GameFacadeManager), typeof(SoundController),
-            typeof(TaskManager), typeof(GameAdsManager), typeof(GameStart)));
+        if (GameObject.Find("GameFacade") == null)
+            Show(Make("GameFacade", null, typeof(GameFacadeManager), typeof(SoundController),
+                typeof(TaskManager), typeof(GameAdsManager)));
+        Show(Make("GameStart", null, typeof(GameStart)));
     }
 
     static void BuildGarage()

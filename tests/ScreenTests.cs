@@ -209,6 +209,9 @@ public class ScreenTests
         s = game.Run("click top(Clone)/backBtn", "show");
         Assert.Contains("page carport(Clone)", s);
         Assert.Equal(new[] { GameState.Login, GameState.CarPort }, gf.stateList);
+        s = game.Run("key Escape", "wait 2", "show"); // from the garage back to the boot scene, which starts again
+        Assert.Contains("page carport(Clone)", s);
+        Assert.Equal(new[] { GameState.Login, GameState.CarPort }, gf.stateList);
 
         game.Run("send \"UI Root\" openUI top_tip", "click top_tip(Clone)/cancelBtn");
         Assert.DoesNotContain("top_tip", game.Show());

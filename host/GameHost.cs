@@ -8,7 +8,7 @@ using UnityEngine;
 
 public class GameHost
 {
-    /// <summary>Builds the boot scene and runs frames until the garage scene is up.</summary>
+    // Builds the boot scene and runs frames until the garage scene is up.
     public string Boot()
     {
         Engine.SceneBuilder = Scenes.Build;
@@ -18,7 +18,7 @@ public class GameHost
         return "scene " + Application.loadedLevelName;
     }
 
-    /// <summary>Runs one command line; returns what it prints ("" when there is nothing to say).</summary>
+    // Runs one command line; returns what it prints ("" when there is nothing to say).
     public string Run(string line)
     {
         List<string> a = Split(line);
@@ -30,15 +30,8 @@ public class GameHost
                 case "click": return Need(a, 2) ?? Click(a[1]);
                 case "type": return Need(a, 3) ?? Type(a[1], string.Join(" ", a.GetRange(2, a.Count - 2)));
                 case "send": return Need(a, 3) ?? Send(a[1], a[2], a.Count > 3 ? a[3] : null);
-                case "key":
-                    if (Need(a, 2) != null) return Need(a, 2);
-                    Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true));
-                    Engine.Run(2 * Engine.StepSeconds);
-                    return "";
-                case "wait":
-                    if (Need(a, 2) != null) return Need(a, 2);
-                    Engine.Run(float.Parse(a[1], CultureInfo.InvariantCulture));
-                    return "";
+                case "key": return Need(a, 2) ?? Key(a[1]);
+                case "wait": return Need(a, 2) ?? Wait(a[1]);
                 case "trigger": return Need(a, 3) ?? Trigger(a[1], a[2]);
                 case "show": return Show();
                 default: return "error: unknown command " + a[0] + " (click, type, send, key, wait, trigger, show)";
@@ -68,6 +61,20 @@ public class GameHost
     }
 
     static string Missing(string name) { return "error: no active object " + name; }
+
+    // The key is down for one frame.
+    static string Key(string key)
+    {
+        Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), key, true));
+        Engine.Run(2 * Engine.StepSeconds);
+        return "";
+    }
+
+    static string Wait(string seconds)
+    {
+        Engine.Run(float.Parse(seconds, CultureInfo.InvariantCulture));
+        return "";
+    }
 
     // NGUI's click: the object's OnClick message, only when it is active and its button enabled.
     string Click(string name)

@@ -18,9 +18,8 @@ namespace LitJson
 		{
 			get
 			{
-				JsonObject o = node.AsObject();
-				if (!o.ContainsKey(prop_name)) throw new KeyNotFoundException(prop_name);
-				return new JsonData(o[prop_name]);
+				if (!node.AsObject().TryGetPropertyValue(prop_name, out JsonNode n)) throw new KeyNotFoundException(prop_name);
+				return new JsonData(n);
 			}
 		}
 

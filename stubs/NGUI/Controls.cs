@@ -2,15 +2,7 @@
 using System;
 using UnityEngine;
 
-public class UIWidgetContainer : MonoBehaviour
-{
-}
-
-public class UIButtonColor : UIWidgetContainer
-{
-}
-
-public class UIButton : UIButtonColor
+public class UIButton : MonoBehaviour
 {
 	// a disabled button lets no click through (see UIEventListener.OnClick)
 	public bool isEnabled
@@ -20,7 +12,7 @@ public class UIButton : UIButtonColor
 	}
 }
 
-public class UIProgressBar : UIWidgetContainer
+public class UIProgressBar : MonoBehaviour
 {
 	float mValue;
 
@@ -33,9 +25,6 @@ public class UIProgressBar : UIWidgetContainer
 
 public class UIScrollView : MonoBehaviour
 {
-	// extent of the scrolled content: a drag amount of 1 moves by this much
-	public float contentWidth;
-	public float contentHeight;
 	Vector3 origin;
 
 	void Awake()
@@ -43,9 +32,10 @@ public class UIScrollView : MonoBehaviour
 		origin = transform.localPosition;
 	}
 
+	// no content bounds here: any drag amount shows the content from its start
 	public void SetDragAmount(float x, float y, bool updateScrollbars)
 	{
-		transform.localPosition = origin + new Vector3(-x * contentWidth, y * contentHeight, 0f);
+		transform.localPosition = origin;
 	}
 
 	public void MoveRelative(Vector3 relative)

@@ -19,7 +19,7 @@ public abstract class UITweener : MonoBehaviour
 		enabled = true;
 	}
 
-	public void Update()
+	void Update()
 	{
 		factor = duration > 0f ? factor + Time.deltaTime / duration : 1f;
 		if (factor >= 1f) factor = 1f;

@@ -2,23 +2,18 @@
 using System;
 using UnityEngine;
 
-public class UIRect : MonoBehaviour
-{
-	public virtual float alpha { get; set; } = 1f;
-}
-
-public class UIWidget : UIRect
+public class UIWidget : MonoBehaviour
 {
 	public Color color = new Color(1f, 1f, 1f, 1f);
 
-	public override float alpha
+	public float alpha
 	{
 		get { return color.a; }
 		set { color.a = value; }
 	}
 
 	// no art sizes here: snaps the position to whole pixels
-	public virtual void MakePixelPerfect()
+	public void MakePixelPerfect()
 	{
 		Vector3 p = transform.localPosition;
 		transform.localPosition = new Vector3((float)Math.Round(p.x), (float)Math.Round(p.y), p.z);
@@ -40,7 +35,7 @@ public class UISprite : UIWidget
 	public UIAtlas atlas { get; set; }
 }
 
-public class UIPanel : UIRect
+public class UIPanel : MonoBehaviour
 {
 	public int depth;
 }

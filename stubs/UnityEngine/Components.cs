@@ -5,25 +5,19 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        // The enabled camera tagged "MainCamera" (or named "Main Camera") on an active object.
+        // The enabled camera tagged "MainCamera" on an active object.
         public static Camera main
         {
             get
             {
-                foreach (Object o in Engine.FindAll(typeof(Camera)))
-                {
-                    var c = (Camera)o;
-                    if (c.enabled && (c.go.tag == "MainCamera" || c.go.name == "Main Camera")) return c;
-                }
+                foreach (Component c in Engine.ActiveComponents())
+                    if (c is Camera cam && cam.enabled && cam.tag == "MainCamera") return cam;
                 return null;
             }
         }
     }
 
-    public class AudioClip : Object
-    {
-        public float length { get; set; }
-    }
+    public class AudioClip : Object { }
 
     public class AudioSource : Behaviour
     {
@@ -42,15 +36,13 @@ namespace UnityEngine
         public void SetTextureOffset(string propertyName, Vector2 offset) { offsets[propertyName] = offset; }
         public void SetTextureScale(string propertyName, Vector2 scale) { scales[propertyName] = scale; }
         public Vector2 GetTextureOffset(string propertyName) { return offsets.TryGetValue(propertyName, out Vector2 v) ? v : default(Vector2); }
-        public Vector2 GetTextureScale(string propertyName) { return scales.TryGetValue(propertyName, out Vector2 v) ? v : new Vector2(1, 1); }
     }
 
     public class Renderer : Component
     {
         Material shared, own;
-        public bool enabled { get; set; } = true;
-        public Material sharedMaterial { get { return shared ??= new Material(); } set { shared = value; } }
-        public Material material { get { return own ??= new Material { name = sharedMaterial.name + " (Instance)" }; } set { own = value; } }
+        public Material sharedMaterial { get { return shared ??= new Material(); } }
+        public Material material { get { return own ??= new Material(); } }
     }
 
     public class MeshRenderer : Renderer { }

@@ -7,7 +7,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
@@ -15,7 +15,7 @@ namespace UnityEngine
         internal object wait;
         internal int frame;
         internal float until;
-        internal bool done, stopped;
+        internal bool done;
     }
 
     internal sealed class InvokeEntry
@@ -29,19 +29,18 @@ namespace UnityEngine
     public static class Engine
     {
         public const float StepSeconds = 1f / 30f;
-        /// <summary>Called with the scene's name whenever a scene is loaded; builds the scene's objects.</summary>
+        // Called with the scene's name whenever a scene is loaded; builds the scene's objects.
         public static Action<string> SceneBuilder;
         public static bool QuitRequested;
-        /// <summary>Errors logged (Debug.LogError and exceptions thrown by scripts), for tests.</summary>
+        // Errors logged (Debug.LogError and exceptions thrown by scripts), for tests.
         public static readonly List<string> Errors = new List<string>();
-        public static int Frame;
-        public static IReadOnlyList<GameObject> Roots { get { return roots; } }
+        static int frame;
 
         internal static readonly List<GameObject> roots = new List<GameObject>();
-        internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-        internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
+        static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+        static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
-        static readonly List<KeyValuePair<Object, float>> pendingDestroy = new List<KeyValuePair<Object, float>>();
+        static readonly List<Object> pendingDestroy = new List<Object>();
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         static string pendingScene;
         static AsyncOperation pendingOp;
@@ -50,7 +49,7 @@ namespace UnityEngine
         // ---- host controls ----
         public static void Step()
         {
-            Frame++;
+            frame++;
             Time.deltaTime = StepSeconds * Time.timeScale;
             Time.time += Time.deltaTime;
             Time.realtimeSinceStartup += StepSeconds;
@@ -73,19 +72,19 @@ namespace UnityEngine
             EndOfFrame();
         }
 
-        /// <summary>Runs frames for that many seconds (at the fixed step, whatever the time scale).</summary>
+        // Runs frames for that many seconds (at the fixed step, whatever the time scale).
         public static void Run(float seconds)
         {
             int n = Math.Max(1, (int)Math.Round(seconds / StepSeconds));
             for (int i = 0; i < n && !QuitRequested; i++) Step();
         }
 
-        /// <summary>Destroys everything (without callbacks) and clears time, registries and caches.</summary>
+        // Destroys everything (without callbacks) and clears time, registries and caches.
         public static void Reset()
         {
             foreach (GameObject g in roots.ToArray()) MarkDestroyed(g);
             roots.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear(); Errors.Clear();
-            pendingScene = null; pendingOp = null; QuitRequested = false; Frame = 0;
+            pendingScene = null; pendingOp = null; QuitRequested = false; frame = 0;
             Time.time = Time.deltaTime = Time.realtimeSinceStartup = 0; Time.timeScale = 1;
             Application.loadedLevelName = "";
             Input.down.Clear(); Input.next.Clear();
@@ -94,10 +93,10 @@ namespace UnityEngine
             PlayerPrefs.data = null;
         }
 
-        /// <summary>The key goes down during the next frame.</summary>
+        // The key goes down during the next frame.
         public static void PressKey(KeyCode key) { Input.next.Add(key); }
 
-        /// <summary>Loads a scene now: destroys the objects not kept by DontDestroyOnLoad and calls SceneBuilder.</summary>
+        // Loads a scene now: destroys the objects not kept by DontDestroyOnLoad and calls SceneBuilder.
         public static void LoadScene(string name)
         {
             foreach (GameObject g in roots.ToArray()) if (!g.dontDestroy) DestroyNow(g);
@@ -107,14 +106,14 @@ namespace UnityEngine
         }
         internal static void LoadSceneAtEndOfFrame(string name, AsyncOperation op) { pendingScene = name; pendingOp = op; }
 
-        /// <summary>Gives null widget/GameObject fields of the scripts under root a blank child (as a prefab load does).</summary>
+        // Gives null widget/GameObject fields of the scripts under root a blank child (as a prefab load does).
         public static void FillBlanks(GameObject root) { Prefabs.FillBlanks(root); }
 
-        /// <summary>The first active object whose name, path, or path suffix ("a(Clone)/b") is the query.</summary>
+        // The first active object whose name, path, or path suffix ("a(Clone)/b") is the query.
         public static GameObject FindActive(string query) { return Find(query, true); }
         public static GameObject Find(string query, bool activeOnly)
         {
-            foreach (GameObject g in roots.ToArray())
+            foreach (GameObject g in roots)
             {
                 GameObject r = FindIn(g, g.name, query, activeOnly);
                 if (r != null) return r;
@@ -125,7 +124,7 @@ namespace UnityEngine
         {
             if (activeOnly && !g.selfActive) return null;
             if (g.name == q || path == q || path.EndsWith("/" + q, StringComparison.Ordinal)) return g;
-            foreach (Transform c in g.transform.children.ToArray())
+            foreach (Transform c in g.transform.children)
             {
                 GameObject r = FindIn(c.go, path + "/" + c.go.name, q, activeOnly);
                 if (r != null) return r;
@@ -152,7 +151,6 @@ namespace UnityEngine
             if (!mb.awoken) { mb.awoken = true; Call(mb, "Awake"); }
             if (mb.isEnabled && !mb.live && !mb.destroyed && mb.go.activeInHierarchy) { mb.live = true; Call(mb, "OnEnable"); }
         }
-        internal static void Enable(MonoBehaviour mb) { Wake(mb); }
         internal static void Disable(MonoBehaviour mb) { if (mb.live) { mb.live = false; Call(mb, "OnDisable"); } }
 
         internal static void Activate(GameObject g)
@@ -171,36 +169,29 @@ namespace UnityEngine
         static void Subtree(GameObject g, List<Component> list, bool activeOnly)
         {
             list.AddRange(g.comps);
-            foreach (Transform t in g.transform.children.ToArray())
+            foreach (Transform t in g.transform.children)
                 if (!activeOnly || t.go.selfActive) Subtree(t.go, list, activeOnly);
         }
 
-        internal static void Destroy(Object o, float t)
+        internal static void Destroy(Object o) { if (!(o is null)) pendingDestroy.Add(o); }
+        // A GameObject with its children, or one component.
+        static void DestroyNow(Object o)
         {
-            if (!(o is null)) pendingDestroy.Add(new KeyValuePair<Object, float>(o, Time.time + t));
-        }
-        internal static void DestroyNow(Object o)
-        {
-            if (o is null || o.destroyed) return;
+            if (o.destroyed) return;
             if (o is GameObject g)
             {
                 if (!g.isAsset && g.activeInHierarchy) Deactivate(g);
-                var list = new List<Component>();
-                Subtree(g, list, false);
-                if (!g.isAsset)
-                    foreach (Component c in list) if (c is MonoBehaviour mb && mb.awoken && !mb.destroyed) Call(mb, "OnDestroy");
                 MarkDestroyed(g);
                 Transform p = g.transform.parentT;
                 if (p != null) p.children.Remove(g.transform); else roots.Remove(g);
             }
-            else if (o is Transform) Debug.LogError("Destroying the transform component is not allowed");
-            else if (o is Component c)
+            else
             {
-                if (c is MonoBehaviour mb) { Disable(mb); if (mb.awoken) Call(mb, "OnDestroy"); }
+                var c = (Component)o;
+                if (c is MonoBehaviour mb) Disable(mb);
                 c.destroyed = true;
-                c.go?.comps.Remove(c);
+                c.go.comps.Remove(c);
             }
-            else o.destroyed = true;
         }
         static void MarkDestroyed(GameObject g)
         {
@@ -216,13 +207,11 @@ namespace UnityEngine
 
         static void EndOfFrame()
         {
-            for (int pass = 0; pass < 10 && pendingDestroy.Count > 0; pass++)
+            while (pendingDestroy.Count > 0)
             {
-                var list = pendingDestroy.ToArray();
-                pendingDestroy.Clear();
-                foreach (var p in list)
-                    if (p.Value <= Time.time + 1e-4f) DestroyNow(p.Key); else pendingDestroy.Add(p);
-                if (pendingDestroy.Count == list.Length) break;
+                Object o = pendingDestroy[0];
+                pendingDestroy.RemoveAt(0);
+                DestroyNow(o);
             }
             if (pendingScene != null)
             {
@@ -230,23 +219,18 @@ namespace UnityEngine
                 AsyncOperation op = pendingOp;
                 pendingScene = null; pendingOp = null;
                 LoadScene(s);
-                if (op != null) { op.isDone = true; op.progress = 1; }
+                op.isDone = true;
             }
             behaviours.RemoveAll(b => b.destroyed);
             coroutines.RemoveAll(c => c.done);
         }
 
-        internal static List<Object> FindAll(Type t)
+        // The components of the active objects.
+        internal static List<Component> ActiveComponents()
         {
             var all = new List<Component>();
-            foreach (GameObject g in roots.ToArray()) if (g.selfActive) Subtree(g, all, true);
-            var r = new List<Object>();
-            foreach (Component c in all)
-            {
-                if (t == typeof(GameObject)) { if (c is Transform) r.Add(c.go); }
-                else if (t.IsInstanceOfType(c) && !c.destroyed) r.Add(c);
-            }
-            return r;
+            foreach (GameObject g in roots) if (g.selfActive) Subtree(g, all, true);
+            return all;
         }
 
         // ---- reflection: messages found by name on the runtime type, public or private ----
@@ -266,25 +250,23 @@ namespace UnityEngine
             methods[key] = found;
             return found;
         }
-        internal static object Invoke(object target, MethodInfo m, object[] args)
+        internal static void Invoke(object target, MethodInfo m, object[] args)
         {
-            try { return m.Invoke(target, args); }
-            catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
+            try { m.Invoke(target, args); }
+            catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
             catch (ArgumentException e) { Debug.LogException(e); }
-            return null;
         }
         internal static void Call(MonoBehaviour mb, string name)
         {
             MethodInfo m = FindMethod(mb.GetType(), name, 0);
-            if (m == null) return;
-            if (Invoke(mb, m, null) is IEnumerator e) StartCoroutine(mb, e, name);
+            if (m != null) Invoke(mb, m, null);
         }
 
         // ---- coroutines and Invoke ----
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator e, string name)
         {
             var c = new Coroutine { owner = owner, routine = e, methodName = name };
-            if (e == null || owner.go == null || !owner.go.activeInHierarchy)
+            if (e == null || !owner.go.activeInHierarchy)
             {
                 Debug.LogError("Coroutine '" + name + "' couldn't be started because the game object '" + owner.name + "' is inactive");
                 c.done = true;
@@ -294,53 +276,48 @@ namespace UnityEngine
             Advance(c);
             return c;
         }
-        internal static void StopCoroutines(MonoBehaviour owner, Predicate<Coroutine> which)
+        internal static void StopCoroutine(MonoBehaviour owner, string name)
         {
-            foreach (Coroutine c in coroutines.ToArray())
-                if (c.owner == (object)owner && !c.done && which(c)) { c.stopped = true; c.done = true; }
+            foreach (Coroutine c in coroutines)
+                if ((object)c.owner == owner && c.methodName == name) c.done = true;
         }
         static void Advance(Coroutine c)
         {
             bool more;
             try { more = c.routine.MoveNext(); }
             catch (Exception e) { Debug.LogException(e); more = false; }
-            if (!more || c.stopped) { c.done = true; return; }
+            if (!more || c.done) { c.done = true; return; }
             c.wait = c.routine.Current;
-            c.frame = Frame;
+            c.frame = frame;
             if (c.wait is WaitForSeconds w) c.until = Time.time + w.seconds;
-            else if (c.wait is IEnumerator nested) c.wait = StartCoroutine(c.owner, nested, null);
         }
+        // WaitForSeconds: its time; WWW: its answer, then the next frame; anything else: the next frame.
         static bool Ready(Coroutine c)
         {
-            switch (c.wait)
-            {
-                case WaitForSeconds _: return Time.time + 1e-4f >= c.until;
-                case AsyncOperation op: return op.isDone;
-                case Coroutine inner: return inner.done;
-                case WWW www: www.Wait(); return Frame > c.frame;
-                default: return Frame > c.frame;
-            }
+            if (c.wait is WaitForSeconds) return Time.time + 1e-4f >= c.until;
+            if (c.wait is WWW www) www.Wait();
+            return frame > c.frame;
         }
         static void TickCoroutines()
         {
             foreach (Coroutine c in coroutines.ToArray())
             {
                 if (c.done) continue;
-                if (c.owner.destroyed || c.owner.go == null || !c.owner.go.activeInHierarchy) { c.done = true; continue; }
+                if (c.owner.destroyed || !c.owner.go.activeInHierarchy) { c.done = true; continue; }
                 if (Ready(c)) Advance(c);
             }
         }
 
         internal static void AddInvoke(MonoBehaviour owner, string method, float delay)
         {
-            invokes.Add(new InvokeEntry { owner = owner, method = method, at = Time.time + delay, frame = Frame });
+            invokes.Add(new InvokeEntry { owner = owner, method = method, at = Time.time + delay, frame = frame });
         }
         static void TickInvokes()
         {
             foreach (InvokeEntry i in invokes.ToArray())
             {
                 if (i.owner.destroyed) { invokes.Remove(i); continue; }
-                if (Frame <= i.frame || Time.time + 1e-4f < i.at) continue;
+                if (frame <= i.frame || Time.time + 1e-4f < i.at) continue;
                 invokes.Remove(i);
                 MethodInfo m = FindMethod(i.owner.GetType(), i.method, 0);
                 if (m == null) Debug.LogError("Trying to Invoke method: " + i.method + " couldn't be called.");

@@ -11,8 +11,6 @@ namespace UnityEngine
         string objName = "";
 
         public virtual string name { get { return objName; } set { objName = value; } }
-        public int GetInstanceID() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
-        public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
         // A destroyed object counts as null, as in Unity.
         public static implicit operator bool(Object o) { return !(o is null) && !o.destroyed; }
@@ -23,19 +21,10 @@ namespace UnityEngine
             return ReferenceEquals(a, b);
         }
         public static bool operator !=(Object a, Object b) { return !(a == b); }
-        public override bool Equals(object o) { return ReferenceEquals(this, o); }
-        public override int GetHashCode() { return GetInstanceID(); }
 
-        public static Object Instantiate(Object original) { return Prefabs.Clone(original); }
-        public static void Destroy(Object obj) { Engine.Destroy(obj, 0); }
-        public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
-        public static void DontDestroyOnLoad(Object target)
-        {
-            GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-            if (go != null) go.transform.root.gameObject.dontDestroy = true;
-        }
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-        public static Object FindObjectOfType(Type t) { foreach (Object o in Engine.FindAll(t)) return o; return null; }
+        public static Object Instantiate(Object original) { return Prefabs.Clone((GameObject)original); }
+        public static void Destroy(Object obj) { Engine.Destroy(obj); }
+        public static void DontDestroyOnLoad(Object target) { ((GameObject)target).transform.root.gameObject.dontDestroy = true; }
     }
 
     public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
@@ -44,26 +33,16 @@ namespace UnityEngine
     {
         internal GameObject go;
         public GameObject gameObject { get { return go; } }
-        public Transform transform { get { return go?.transform; } }
-        public override string name { get { return go != null ? go.name : base.name; } set { if (go != null) go.name = value; else base.name = value; } }
+        public Transform transform { get { return go.transform; } }
+        public override string name { get { return go.name; } set { go.name = value; } }
         public string tag { get { return go.tag; } set { go.tag = value; } }
         // Unity 4's obsolete Component.active: the object's active flag.
         public bool active { get { return go.activeSelf; } set { go.SetActive(value); } }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
-        public Collider collider { get { return GetComponent<Collider>(); } }
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
         public T GetComponent<T>() { return go.GetComponent<T>(); }
-        public Component GetComponent(Type t) { return go.GetComponent(t); }
-        public T[] GetComponents<T>() { return go.GetComponents<T>(); }
-        public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(false); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
+        public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
         public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
-        public bool CompareTag(string t) { return go.tag == t; }
-        public void SendMessage(string methodName) { go.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
     }
 
     public class Behaviour : Component
@@ -76,9 +55,9 @@ namespace UnityEngine
             {
                 if (isEnabled == value) return;
                 isEnabled = value;
-                if (this is MonoBehaviour mb && go != null && !go.isAsset && go.activeInHierarchy)
+                if (this is MonoBehaviour mb && !go.isAsset && go.activeInHierarchy)
                 {
-                    if (value) Engine.Enable(mb); else Engine.Disable(mb);
+                    if (value) Engine.Wake(mb); else Engine.Disable(mb);
                 }
             }
         }
@@ -96,11 +75,9 @@ namespace UnityEngine
             var e = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null);
             return Engine.StartCoroutine(this, e, methodName);
         }
-        public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
-        public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, c => c.methodName == methodName); }
+        public void StopCoroutine(string methodName) { Engine.StopCoroutine(this, methodName); }
 
         public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time); }
-        public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.owner == this); }
         public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName); }
     }
 
@@ -110,11 +87,7 @@ namespace UnityEngine
         internal bool selfActive = true, isAsset, dontDestroy;
         readonly Transform tr;
 
-        public GameObject() : this("New Game Object") { }
-        public GameObject(string name, params Type[] components) : this(name, (Transform)null)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
+        public GameObject(string name) : this(name, null) { }
         internal GameObject(string name, Transform parent)
         {
             this.name = name;
@@ -142,9 +115,6 @@ namespace UnityEngine
             if (!was && now) Engine.Activate(this);
             else if (was && !now) Engine.Deactivate(this);
         }
-
-
-        public bool CompareTag(string t) { return tag == t; }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type t)

@@ -1,8 +1,9 @@
 // Stand-in for Unity's engine (not Unity's code): Time, Debug, Application, Input, Screen, PlayerPrefs, SystemInfo,
-// WWW, LayerMask, yield instructions and attributes.
+// WWW, LayerMask, TextAsset, WaitForSeconds, AsyncOperation and ExecuteInEditMode.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Http;
@@ -22,18 +23,16 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.Error.WriteLine(message); }
-        public static void Log(object message, Object context) { Log(message); }
         public static void LogError(object message)
         {
             Engine.Errors.Add(message + "");
             Console.Error.WriteLine("Error: " + message);
         }
-        public static void LogError(object message, Object context) { LogError(message); }
         public static void LogException(Exception e) { LogError(e.ToString()); }
         public static void Break() { }
     }
 
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+    public enum RuntimePlatform { OSXPlayer = 1, WindowsPlayer = 2, LinuxPlayer = 13 }
 
     public static class Application
     {
@@ -48,26 +47,19 @@ namespace UnityEngine
         public static bool isEditor { get { return false; } }
         public static RuntimePlatform platform
         {
-            get
-            {
-                if (OperatingSystem.IsWindows()) return RuntimePlatform.WindowsPlayer;
-                return OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
-            }
+            get { return OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer; }
         }
     }
 
-    public enum KeyCode
-    {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-    }
+    // The keys the game reads.
+    public enum KeyCode { Escape = 27, O = 111 }
 
-    public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
+    public enum TouchPhase { Began = 0, Moved = 1, Ended = 3 }
 
     public struct Touch
     {
-        public Vector2 deltaPosition { get; set; }
-        public TouchPhase phase { get; set; }
+        public Vector2 deltaPosition { get; }
+        public TouchPhase phase { get; }
     }
 
     // Keys come from the host (Engine.PressKey); mouse and touch answer "nothing pressed".
@@ -84,8 +76,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get; set; } = 1280;
-        public static int height { get; set; } = 720;
+        public static int width { get; } = 1280;
+        public static int height { get; } = 720;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
     }
 
@@ -125,9 +117,7 @@ namespace UnityEngine
                         string[] f = line.Split('\t');
                         if (f.Length != 3) continue;
                         string key = Unescape(f[1]), v = Unescape(f[2]);
-                        var inv = System.Globalization.CultureInfo.InvariantCulture;
-                        if (f[0] == "i" && int.TryParse(v, System.Globalization.NumberStyles.Integer, inv, out int i)) data[key] = i;
-                        else if (f[0] == "f" && float.TryParse(v, System.Globalization.NumberStyles.Float, inv, out float fl)) data[key] = fl;
+                        if (f[0] == "i" && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i)) data[key] = i;
                         else if (f[0] == "s") data[key] = v;
                     }
                 return data;
@@ -150,21 +140,16 @@ namespace UnityEngine
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { return D.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
         public static void SetInt(string key, int value) { Set(key, value); }
-        public static string GetString(string key) { return GetString(key, ""); }
-        public static string GetString(string key, string defaultValue) { return D.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
+        public static string GetString(string key) { return D.TryGetValue(key, out object v) && v is string s ? s : ""; }
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
         public static void DeleteKey(string key) { if (D.Remove(key)) Save(); }
-        public static void Save()
+        static void Save()
         {
             var b = new StringBuilder();
-            var inv = System.Globalization.CultureInfo.InvariantCulture;
             foreach (var kv in D)
-            {
-                string t = kv.Value is int ? "i" : kv.Value is float ? "f" : "s";
-                b.Append(t).Append('\t').Append(Escape(kv.Key)).Append('\t').Append(Escape(Convert.ToString(kv.Value, inv))).Append('\n');
-            }
-            string dir = Path.GetDirectoryName(Path.GetFullPath(loadedPath));
-            Directory.CreateDirectory(dir);
+                b.Append(kv.Value is int ? "i\t" : "s\t").Append(Escape(kv.Key)).Append('\t')
+                    .Append(Escape(Convert.ToString(kv.Value, CultureInfo.InvariantCulture))).Append('\n');
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(loadedPath)));
             File.WriteAllText(loadedPath, b.ToString());
         }
     }
@@ -190,57 +175,44 @@ namespace UnityEngine
 
     public struct LayerMask
     {
-        static readonly List<string> names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "" };
-        public int value;
-        public static implicit operator int(LayerMask m) { return m.value; }
-        public static int NameToLayer(string layerName)
-        {
-            int i = names.IndexOf(layerName);
-            if (i >= 0) return i;
-            if (names.Count >= 32) return -1;
-            names.Add(layerName);
-            return names.Count - 1;
-        }
+        // Unity's built-in layers; other names answer -1.
+        static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
+        public static int NameToLayer(string layerName) { return Array.IndexOf(names, layerName); }
     }
 
-    public class YieldInstruction { }
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public class AsyncOperation : YieldInstruction
+    public class AsyncOperation
     {
         public bool isDone { get; internal set; }
-        public float progress { get; internal set; }
     }
 
-    // A real HTTP request (POST when there is a body) through HttpClient; the proxy is $http_proxy when set.
-    public class WWW : IDisposable
+    // A real HTTP POST through HttpClient; the proxy is $http_proxy when set.
+    public class WWW
     {
         static HttpClient client;
         static string clientProxy;
         readonly Task task;
         string txt = "", err;
-        byte[] data = new byte[0];
 
         public WWW(string url, byte[] postData, Hashtable headers)
         {
             task = Send(url, postData, headers);
         }
-        public bool isDone { get { return task.IsCompleted; } }
         public string text { get { Wait(); return txt; } }
         public string error { get { Wait(); return err; } }
-        public void Dispose() { }
         internal void Wait() { task.Wait(); }
 
         static HttpClient Client()
         {
-            string proxy = Environment.GetEnvironmentVariable("http_proxy") ?? Environment.GetEnvironmentVariable("HTTP_PROXY") ?? "";
+            string proxy = Environment.GetEnvironmentVariable("http_proxy") ?? "";
             if (client == null || proxy != clientProxy)
             {
                 var h = new HttpClientHandler();
-                if (proxy != "") { h.Proxy = new WebProxy(proxy); h.UseProxy = true; }
+                if (proxy != "") h.Proxy = new WebProxy(proxy);
                 client = new HttpClient(h) { Timeout = TimeSpan.FromSeconds(15) };
                 clientProxy = proxy;
             }
@@ -251,24 +223,19 @@ namespace UnityEngine
         {
             try
             {
-                var req = new HttpRequestMessage(body == null ? HttpMethod.Get : HttpMethod.Post, u);
-                if (body != null) req.Content = new ByteArrayContent(body);
-                if (headers != null)
-                    foreach (DictionaryEntry e in headers)
-                    {
-                        string k = e.Key + "", v = e.Value + "";
-                        if (!req.Headers.TryAddWithoutValidation(k, v) && req.Content != null)
-                            req.Content.Headers.TryAddWithoutValidation(k, v);
-                    }
+                var req = new HttpRequestMessage(HttpMethod.Post, u) { Content = new ByteArrayContent(body) };
+                foreach (DictionaryEntry e in headers)
+                {
+                    string k = e.Key + "", v = e.Value + "";
+                    if (!req.Headers.TryAddWithoutValidation(k, v)) req.Content.Headers.TryAddWithoutValidation(k, v);
+                }
                 HttpResponseMessage resp = await Client().SendAsync(req).ConfigureAwait(false);
-                data = await resp.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
-                txt = Encoding.UTF8.GetString(data);
+                txt = Encoding.UTF8.GetString(await resp.Content.ReadAsByteArrayAsync().ConfigureAwait(false));
                 if (!resp.IsSuccessStatusCode) err = (int)resp.StatusCode + " " + resp.ReasonPhrase;
             }
             catch (Exception e)
             {
                 err = e.Message;
-                txt = "";
             }
         }
     }
@@ -276,7 +243,6 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         public string text { get; internal set; } = "";
-        public override string ToString() { return text; }
     }
 
     [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }

@@ -3,14 +3,12 @@
 // Prefab file (Resources/<path>.prefab): text, one object per line, the first line is the root; 2 spaces of
 // indentation per level give the hierarchy; lines starting with '#' are comments. Tokens are separated by spaces:
 // the first is the object's name; `Type` (any other token without '=') adds that component; `field=value` sets a public
-// field or property of the component just before it (of the object itself before any component): int, float, bool,
-// string ("quotes" for spaces), enum member name, `a,b,c` for an array of those, and for a GameObject/Component field
-// the name of a descendant of the root (created as a child of the current object with that component when absent;
-// `n1,n2` for an array); the lone token `inactive` makes the object start inactive. After loading, every null
-// GameObject or engine/NGUI component field of the game's scripts gets a blank child named after the field holding
-// that component, and null arrays become empty.
+// field of the component just before it: int, float, bool, string ("quotes" for spaces), enum member name, `a,b,c` for
+// an array of those, and for a GameObject/Component field the name of a descendant of the root (created as a child of
+// the current object with that component when absent; `n1,n2` for an array); the lone token `inactive` makes the object
+// start inactive. After loading, every null GameObject or engine/NGUI component field of the game's scripts gets a blank
+// child named after the field holding that component, and null arrays become empty.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -37,8 +35,7 @@ namespace UnityEngine
             }
             return cache[path] = o;
         }
-        public static T Load<T>(string path) where T : Object { return Load(path) as T; }
-        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true, progress = 1 }; }
+        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
 
         static string FindFile(string rel)
         {
@@ -51,9 +48,7 @@ namespace UnityEngine
     {
         // NGUI's widgets (compiled with the game) that blank filling treats like engine components.
         static readonly HashSet<string> widgets = new HashSet<string> {
-            "UIRect", "UIWidget", "UILabel", "UISprite", "UITexture", "UIPanel", "UIWidgetContainer", "UIButtonColor", "UIButton",
-            "UIProgressBar", "UISlider", "UIScrollView", "UIScrollBar", "UIInput", "UIToggle", "UIGrid", "UITable",
-            "UITweener", "UIEventListener" };
+            "UIWidget", "UIPanel", "UIButton", "UIProgressBar", "UIScrollView", "UITweener", "UIEventListener" };
         static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
 
         struct Pending { public object target; public GameObject owner; public string key, value; }
@@ -132,15 +127,11 @@ namespace UnityEngine
 
         static void SetMember(object target, string key, string value, GameObject root, GameObject owner)
         {
-            Type tt = target.GetType();
-            FieldInfo f = tt.GetField(key, BindingFlags.Public | BindingFlags.Instance);
-            PropertyInfo p = f == null ? tt.GetProperty(key, BindingFlags.Public | BindingFlags.Instance) : null;
-            Type mt = f != null ? f.FieldType : p != null && p.CanWrite ? p.PropertyType : null;
-            if (mt == null) { Debug.LogError("prefab " + root.name + ": no field " + key + " on " + tt.Name); return; }
+            FieldInfo f = target.GetType().GetField(key, BindingFlags.Public | BindingFlags.Instance);
+            if (f == null) { Debug.LogError("prefab " + root.name + ": no field " + key + " on " + target.GetType().Name); return; }
             try
             {
-                object v = Parse(mt, value, root, owner);
-                if (f != null) f.SetValue(target, v); else p.SetValue(target, v);
+                f.SetValue(target, Parse(f.FieldType, value, root, owner));
             }
             catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException)
             {
@@ -212,7 +203,7 @@ namespace UnityEngine
             foreach (Component c in scripts)
                 foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
                 {
-                    if (f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0 || f.GetValue(c) != null) continue;
+                    if (f.GetValue(c) != null) continue;
                     Type t = f.FieldType;
                     if (t.IsArray && Plain(t.GetElementType())) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
                     else if (Fillable(t))
@@ -223,20 +214,17 @@ namespace UnityEngine
                 }
         }
 
-        // Instantiate: a fresh copy of the object tree; serializable field values are copied and references into
-        // the copied tree point at the copies. The clone is woken (Awake/OnEnable) once it is complete.
-        internal static Object Clone(Object original)
+        // Instantiate: a fresh copy of the object tree; field values of plain types (and arrays of them) are copied and
+        // references into the copied tree point at the copies. The clone is woken (Awake/OnEnable) once it is complete.
+        internal static GameObject Clone(GameObject src)
         {
-            if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
-            GameObject src = original as GameObject ?? (original as Component)?.gameObject;
-            if (src == null) return original;
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             var pairs = new List<KeyValuePair<Component, Component>>();
             GameObject copy = CloneTree(src, null, map, pairs);
             copy.name = src.name + "(Clone)";
             foreach (var p in pairs) CopyFields(p.Key, p.Value, map);
-            if (!copy.isAsset && copy.activeInHierarchy) Engine.Activate(copy);
-            return original is GameObject ? copy : (Object)map[original];
+            if (copy.activeInHierarchy) Engine.Activate(copy);
+            return copy;
         }
 
         static GameObject CloneTree(GameObject s, Transform parent, Dictionary<object, object> map, List<KeyValuePair<Component, Component>> pairs)
@@ -268,7 +256,6 @@ namespace UnityEngine
             for (Type t = s.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                 {
-                    if (f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0) continue;
                     Type ft = f.FieldType;
                     object v = f.GetValue(s);
                     if (Plain(ft)) f.SetValue(d, v is Object o && map.TryGetValue(o, out object m) ? m : v);

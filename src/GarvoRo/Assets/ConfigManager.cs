@@ -104,14 +104,14 @@ public class ConfigManager
     public int CurrItem4ChouCi { get { return Get("CurrItem4ChouCi"); } set { Set("CurrItem4ChouCi", CurrItem4ChouCi + value); } }
 
     // setters that store what they are given
-    public int Exp { get { return Get("Exp"); } set { Set("Exp", value); } }
-    public int PlayerLevel { get { return Get("PlayerLevel", 1); } set { Set("PlayerLevel", value); } }
+    public int Exp { get { return Get("Exp"); } }
+    public int PlayerLevel { get { return Get("PlayerLevel", 1); } }
     public int Idx { get { return Get("Idx"); } set { Set("Idx", value); } }
     public int CurrLevel { get { return Get("CurrLevel", 1); } set { Set("CurrLevel", value); } }
     public int FinishLevel { get { return Get("FinishLevel"); } set { Set("FinishLevel", value); } }
     public int Ticket { get { return Get("Ticket"); } set { Set("Ticket", value); } }
     public int ShijiaNum { get { return Get("ShijiaNum"); } set { Set("ShijiaNum", value); } }
-    public int Leijimoney { get { return Get("Leijimoney"); } set { Set("Leijimoney", value); } }
+    public int Leijimoney { get { return Get("Leijimoney"); } }
     public int BuyMeiritehui { get { return Get("BuyMeiritehui"); } set { Set("BuyMeiritehui", value); } }
     public int StrongCarHistoryNum { get { return Get("StrongCarHistoryNum"); } set { Set("StrongCarHistoryNum", value); } }
     public int StrongCarDayNum { get { return Get("StrongCarDayNum"); } set { Set("StrongCarDayNum", value); } }

@@ -3,6 +3,26 @@ using System.Globalization;
 using UnityEngine;
 
 /// <summary>
+/// a table keyed by ID (cars, levels, AI cars)
+/// </summary>
+public class IdConfigs<T> where T : class
+{
+    protected Dictionary<int, T> cfgs = new Dictionary<int, T>();
+
+    public T GetCfg(int id)
+    {
+        T c = null;
+        cfgs.TryGetValue(id, out c);
+        return c;
+    }
+
+    public int GetCount()
+    {
+        return cfgs.Count;
+    }
+}
+
+/// <summary>
 /// 车辆配置 (Config/cars.txt)
 /// </summary>
 public class CarConfig
@@ -16,10 +36,8 @@ public class CarConfig
     public string level;
 }
 
-public class CarsConfig
+public class CarsConfig : IdConfigs<CarConfig>
 {
-    private Dictionary<int, CarConfig> cfgs = new Dictionary<int, CarConfig>();
-
     public void ParseConfig(string cfg)
     {
         foreach (string[] l in ConfigManager.ReadRows(cfg))
@@ -36,21 +54,9 @@ public class CarsConfig
         }
     }
 
-    public CarConfig GetCfg(int id)
-    {
-        CarConfig c = null;
-        cfgs.TryGetValue(id, out c);
-        return c;
-    }
-
     public CarConfig GetCfg(uint id)
     {
         return GetCfg((int)id);
-    }
-
-    public int GetCount()
-    {
-        return cfgs.Count;
     }
 }
 
@@ -125,10 +131,8 @@ public class LevelConfig
     public float limittime;
 }
 
-public class LevelsConfig
+public class LevelsConfig : IdConfigs<LevelConfig>
 {
-    private Dictionary<int, LevelConfig> cfgs = new Dictionary<int, LevelConfig>();
-
     public void ParseConfig(string cfg)
     {
         foreach (string[] l in ConfigManager.ReadRows(cfg))
@@ -149,18 +153,6 @@ public class LevelsConfig
             c.limittime = float.Parse(l[12], CultureInfo.InvariantCulture);
             cfgs[c.ID] = c;
         }
-    }
-
-    public LevelConfig GetCfg(int id)
-    {
-        LevelConfig c = null;
-        cfgs.TryGetValue(id, out c);
-        return c;
-    }
-
-    public int GetCount()
-    {
-        return cfgs.Count;
     }
 }
 
@@ -203,10 +195,8 @@ public class AicarConfig
     public int maxspeed;
 }
 
-public class AicarsConfig
+public class AicarsConfig : IdConfigs<AicarConfig>
 {
-    private Dictionary<int, AicarConfig> cfgs = new Dictionary<int, AicarConfig>();
-
     public void ParseConfig(string cfg)
     {
         foreach (string[] l in ConfigManager.ReadRows(cfg))
@@ -216,13 +206,6 @@ public class AicarsConfig
             c.maxspeed = int.Parse(l[1]);
             cfgs[c.ID] = c;
         }
-    }
-
-    public AicarConfig GetCfg(int id)
-    {
-        AicarConfig c = null;
-        cfgs.TryGetValue(id, out c);
-        return c;
     }
 }
 

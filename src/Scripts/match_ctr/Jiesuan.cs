@@ -34,20 +34,14 @@ public class Jiesuan : PopBase
     void Start()
     {
         UIEventListener.Get(backBtn.gameObject).onClick = backDown;
-        UIEventListener.Get(againBtn.gameObject).onClick = againDown;
+        UIEventListener.Get(againBtn.gameObject).onClick = backDown;
     }
 
+    // back to the levels, or (againBtn) to the race's ready page
     void backDown(GameObject go)
     {
         Exit();
         Time.timeScale = 1f;
-        GameFacadeManager.Instance.nextPage(GameState.backLevel);
-    }
-
-    void againDown(GameObject go)
-    {
-        Exit();
-        Time.timeScale = 1f;
-        GameFacadeManager.Instance.nextPage(GameState.backChuji);
+        GameFacadeManager.Instance.nextPage(go == againBtn.gameObject ? GameState.backChuji : GameState.backLevel);
     }
 }

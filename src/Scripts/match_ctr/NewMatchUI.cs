@@ -8,7 +8,6 @@ public class NewMatchUI : UIBase
     public float time;
     public float tmpT;
     public UILabel timeL;
-    public UILabel useTimeL;
     public UILabel item1L;
     public UILabel item2L;
     public UILabel item3L;
@@ -34,7 +33,6 @@ public class NewMatchUI : UIBase
         }
         time = m.limitT - (m is TaotaiController ? tmpT : m.useTime);
         timeL.text = ((int)Mathf.Max(time, 0f)).ToString();
-        useTimeL.text = ((int)m.useTime).ToString();
     }
 
     public void setTip1Lab(string s)
@@ -60,15 +58,10 @@ public class NewMatchUI : UIBase
     void skillDown(GameObject go)
     {
         int n = go == skill1Btn.gameObject ? 1 : (go == skill2Btn.gameObject ? 2 : 3);
-        ConfigManager config = ConfigManager.GetInstance();
-        int num = n == 1 ? config.CurrItem1 : (n == 2 ? config.CurrItem2 : config.CurrItem3);
-        if (num <= 0)
+        if (!MatchInfo.PerformSkill((SkillType)n))
         {
             DaojuUI daoju = UIManager.GetInstance().openUI(PageType.daoju) as DaojuUI;
             daoju.open(n);
-            return;
         }
-        MatchInfo.PerformSkill((SkillType)n);
-        resetItem();
     }
 }

@@ -2,10 +2,8 @@ using UnityEngine;
 
 public class KKUIGenerateUnit : MonoBehaviour
 {
-	public Vector3 pos = Vector3.zero;
-
 	public void SetPos()
 	{
-		transform.localPosition = pos;
+		transform.localPosition = Vector3.zero;
 	}
 }

@@ -19,13 +19,6 @@ public class StateManager
 
 	public void GotoState(StateValue state, object data)
 	{
-		if (state == StateValue.CarPort)
-		{
-			GameFacadeManager.Instance.nextPage(GameState.CarPort);
-		}
-		else
-		{
-			GameFacadeManager.Instance.nextPage(GameState.Matching);
-		}
+		GameFacadeManager.Instance.nextPage(state == StateValue.CarPort ? GameState.CarPort : GameState.Matching);
 	}
 }

@@ -5,7 +5,6 @@ public class CarCamera : MonoBehaviour
     public static CarCamera Instance;
 
     public bool bShakeByHit = false;
-    public Transform target;
 
     void Awake()
     {
@@ -14,6 +13,5 @@ public class CarCamera : MonoBehaviour
 
     public void startMatch()
     {
-        target = MatchControllderBase.instance.mycar.transform;
     }
 }

@@ -106,11 +106,6 @@ public class MatchControllderBase : MonoBehaviour
     protected virtual void startMatchUI()
     {
         Time.timeScale = 1f;
-        isPrepare = true;
-        if (CarCamera.Instance != null)
-        {
-            CarCamera.Instance.startMatch();
-        }
     }
 
     protected virtual void PreMatch_End()
@@ -203,10 +198,7 @@ public class MatchControllderBase : MonoBehaviour
             {
                 currStar = getStar(useTime);
             }
-            if (currStar > cm.getPrefsLevelStar(level))
-            {
-                cm.setPrefsLevelStar(level, currStar);
-            }
+            cm.setPrefsLevelStar(level, currStar);
             if (level > cm.FinishLevel)
             {
                 cm.FinishLevel = level;

@@ -17,25 +17,25 @@ public static class MatchInfo
         }
     }
 
-    // the player's item use: spends CurrItem1-3 (sprint, shield, lightning) and does the effect
-    public static void PerformSkill(SkillType t)
+    // the player's item use: spends CurrItem1-3 (sprint, shield, lightning) and does the effect (false: none left)
+    public static bool PerformSkill(SkillType t)
     {
         MatchControllderBase m = MatchControllderBase.instance;
         ConfigManager cm = ConfigManager.GetInstance();
         Car to = m.mycar;
         if (t == SkillType.SpeedUp)
         {
-            if (cm.CurrItem1 <= 0) return;
+            if (cm.CurrItem1 <= 0) return false;
             cm.CurrItem1 = -1;
         }
         else if (t == SkillType.Shield)
         {
-            if (cm.CurrItem2 <= 0) return;
+            if (cm.CurrItem2 <= 0) return false;
             cm.CurrItem2 = -1;
         }
         else
         {
-            if (cm.CurrItem3 <= 0) return;
+            if (cm.CurrItem3 <= 0) return false;
             cm.CurrItem3 = -1;
             // the lightning strikes the leading car still racing
             to = null;
@@ -52,5 +52,6 @@ public static class MatchInfo
         {
             m.matchUI.resetItem();
         }
+        return true;
     }
 }

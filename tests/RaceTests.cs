@@ -71,6 +71,20 @@ public class RaceTests
     }
 
     [Fact]
+    public void TestDriveWinOffersThatCar()
+    {
+        using var game = new GameFixture();
+        // the fail page's test-drive button (hidden by its Refresh) stands in as a send
+        game.Run("send GameFacade loadShijiaLevel 4", "wait 4", "trigger PlayerCar FinishLine", "trigger PlayerCar FinishLine", "wait 1");
+        Assert.Contains("page shijia3(Clone)", game.Show());
+        string s = game.Run("click shijia3(Clone)/closeBtn", "click shijiaend(Clone)/confirmBtn") + game.Show();
+        Assert.Contains("page jiesuan(Clone)", s);
+        Assert.DoesNotContain("shijiaend(Clone)", s);
+        Assert.False(Cm.isUnlockCar(4));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
     public void TimeRaceStarThresholdAndExtension()
     {
         using var game = new GameFixture();

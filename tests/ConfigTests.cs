@@ -98,24 +98,4 @@ public class ConfigTests
         Assert.Equal(5, Cm.qianghuasConfig.GetMaxLevel(0).level);
         Assert.Empty(Engine.Errors);
     }
-
-    [Fact]
-    public void StarsBestKeptAndFinishLevelMovesOn()
-    {
-        using var game = new GameFixture();
-        Cm.setPrefsLevelStar(1, 3);
-        Cm.setPrefsLevelStar(8, 2);
-        Cm.setPrefsLevelStar(8, 1);
-        // second place in level 1's lap race: 2 stars
-        string s = game.Run("click pveBtn", "wait 1", "click level(Clone)/startBtn", "click readymatch(Clone)/startBtn",
-            "wait 59", "trigger PlayerCar FinishLine", "trigger PlayerCar FinishLine", "wait 1", "show");
-        Assert.Equal(2, MatchControllderBase.instance.currStar);
-        Assert.Contains("page victory(Clone)\n  titleL: victory\n  starL: 3", s);
-        Assert.Equal(3, Cm.getPrefsLevelStar(1));
-        Assert.Equal(2, Cm.getPrefsLevelStar(8));
-        Assert.Equal(1, Cm.FinishLevel);
-        Assert.Equal(5, Cm.getLeijiStar());
-        Assert.Equal(2, Cm.getLeijiZhangStar(7, 12));
-        Assert.Empty(Engine.Errors);
-    }
 }

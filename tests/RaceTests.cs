@@ -38,6 +38,8 @@ public class RaceTests
     public void LapRaceStarsByPlaceBestKept()
     {
         using var game = new GameFixture();
+        Cm.setPrefsLevelStar(8, 2);
+        Cm.setPrefsLevelStar(8, 1);
         string s = Race(game, "l0", "trigger PlayerCar FinishLine", "trigger PlayerCar FinishLine", "wait 1");
         Assert.Contains("titleL: victory", s);
         Assert.Equal(3, Cm.getPrefsLevelStar(1));
@@ -47,6 +49,9 @@ public class RaceTests
         Assert.Equal(2, MatchControllderBase.instance.currStar);
         Assert.Contains("starL: 3", s);
         Assert.Equal(3, Cm.getPrefsLevelStar(1));
+        Assert.Equal(2, Cm.getPrefsLevelStar(8));
+        Assert.Equal(5, Cm.getLeijiStar());
+        Assert.Equal(2, Cm.getLeijiZhangStar(7, 12));
         Assert.Empty(Engine.Errors);
     }
 

@@ -76,13 +76,14 @@ public class GameHost
         return "";
     }
 
-    // NGUI's click: the object's OnClick message, only when it is active and its button enabled.
+    // NGUI's click: the object's OnClick message, only when it is active and its button and collider enabled.
     string Click(string name)
     {
         GameObject go = Engine.FindActive(name);
         if (go == null) return Missing(name);
         UIButton button = go.GetComponent<UIButton>();
-        if (button != null && !button.isEnabled) return "error: " + name + " is disabled";
+        Collider collider = go.GetComponent<Collider>();
+        if (button != null && !button.isEnabled || collider != null && !collider.enabled) return "error: " + name + " is disabled";
         go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
         Engine.Run(2 * Engine.StepSeconds);
         return "";

@@ -70,7 +70,9 @@ public class RaceTests
         s = game.Run("click fail(Clone)/backBtn", "wait 0.5") + game.Show();
         Assert.Contains("titleL: fail", s);
         game.Run("click jiesuan(Clone)/backBtn", "wait 2");
-        Assert.Contains("page level(Clone)", game.Show());
+        s = game.Show();
+        Assert.Contains("page level(Clone)", s);
+        Assert.Contains("shopL: pushover race", s); // the new level page drives the new scene's top bar
         Assert.Equal(0, Cm.getPrefsLevelStar(1));
         Assert.Equal(0, Cm.FinishLevel);
     }

@@ -150,6 +150,8 @@ public class ScreenTests
         Assert.Equal(1, Cm.Libao_chaoji);
         game.Run("key Escape", "click l2/btn", "click level(Clone)/startBtn");
         Assert.Contains("page libao_haohua(Clone)", game.Show());
+        game.Run("click libao_haohua(Clone)/confirmBtn");
+        Assert.Equal(1, Cm.Libao_haohua);
         Assert.Empty(Engine.Errors);
     }
 

@@ -254,7 +254,7 @@ namespace UnityEngine
         static void CopyFields(Component s, Component d, Dictionary<object, object> map)
         {
             for (Type t = s.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
-                foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public))
                 {
                     Type ft = f.FieldType;
                     object v = f.GetValue(s);

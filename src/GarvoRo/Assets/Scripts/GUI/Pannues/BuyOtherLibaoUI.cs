@@ -70,6 +70,7 @@ public class BuyOtherLibaoUI : PopBase
             {
                 ConfigManager.GetInstance().CurrItem4ChouCi = otheritem;
             }
+            GameFacadeManager.Instance.setShopLibao(pagetype);
             GameFacadeManager.Instance.openTipTxt("successful");
         }
         else

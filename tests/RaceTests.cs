@@ -187,7 +187,8 @@ public class RaceTests
         Assert.Equal(2500, Cm.Money);
         s = game.Run("trigger PlayerCar FinishLine", "wait 0.5") + game.Show();
         Assert.Contains("titleL: victory", s);
-        Assert.Equal(6, Cm.FinishLevel);
+        Assert.Equal(0, MatchControllderBase.instance.currStar); // past the 1-star 90 s: no star unlocks nothing
+        Assert.Equal(5, Cm.FinishLevel);
     }
 
     [Fact]
@@ -196,19 +197,23 @@ public class RaceTests
         using var game = new GameFixture();
         Cm.FinishLevel = 6;
         Cm.setUnLockBigLevel(2);
-        // 40 s, plus 40 s for the lap at 30 s
+        // 40 s, plus 40 s for the lap at 30 s; when the time runs out 1 lap done gives 1 star
         game.Run("click pveBtn");
         Assert.Contains("zhangName: season 2", game.Show());
         game.Run("click guaObj/l0/btn");
         string s = Go(game, "wait 30", "trigger PlayerCar FinishLine", "wait 20");
-        Assert.DoesNotContain("sckeepgoing(Clone)", s);
         Assert.Contains("timeL: 29", s);
         s = game.Run("wait 31") + game.Show();
+        Assert.Contains("titleL: victory", s);
+        Assert.Equal(1, Cm.getPrefsLevelStar(7));
+        // no lap in 40 s: the time extension, then all 3 laps win with 3 stars
+        s = Again(game, "wait 41");
         Assert.Contains("sckeepgoing(Clone)", s);
-        s = game.Run("click sckeepgoing(Clone)/jixuBtn", "trigger PlayerCar FinishLine", "trigger PlayerCar FinishLine", "wait 0.5") + game.Show();
+        s = game.Run("click sckeepgoing(Clone)/jixuBtn", "trigger PlayerCar FinishLine", "trigger PlayerCar FinishLine",
+            "trigger PlayerCar FinishLine", "wait 0.5") + game.Show();
         Assert.Contains("titleL: victory", s);
         Assert.Equal(7, Cm.FinishLevel);
-        Assert.Equal(2, Cm.getPrefsLevelStar(7));
+        Assert.Equal(3, Cm.getPrefsLevelStar(7));
     }
 
     static string EnterPvp(GameFixture g, string name)

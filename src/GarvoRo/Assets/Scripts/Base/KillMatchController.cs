@@ -9,17 +9,11 @@ public class KillMatchController : MatchControllderBase
         return MatchManager.Instance.cars.Count - getCarNum();
     }
 
-    private int getKillStar()
-    {
-        int n = getKillNum();
-        return n >= config.star3num ? 3 : (n >= config.star2num ? 2 : (n >= config.star1num ? 1 : 0));
-    }
-
     protected override bool isFailue()
     {
         if (isTimeOut())
         {
-            currStar = getKillStar();
+            currStar = getCountStar(getKillNum());
             isSuccess = currStar > 0;
             return true;
         }
@@ -30,7 +24,7 @@ public class KillMatchController : MatchControllderBase
     {
         if (getKillNum() >= Mathf.Clamp(config.finishLapNum, 1, MatchManager.Instance.cars.Count - 1))
         {
-            currStar = getKillStar();
+            currStar = getCountStar(getKillNum());
             isSuccess = true;
             return true;
         }

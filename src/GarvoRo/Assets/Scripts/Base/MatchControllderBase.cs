@@ -103,6 +103,12 @@ public class MatchControllderBase : MonoBehaviour
         return 0;
     }
 
+    // stars for a count (cars knocked out, laps done): at least star1num / star2num / star3num
+    protected int getCountStar(int n)
+    {
+        return n >= config.star3num ? 3 : (n >= config.star2num ? 2 : (n >= config.star1num ? 1 : 0));
+    }
+
     protected virtual void startMatchUI()
     {
         Time.timeScale = 1f;
@@ -199,7 +205,7 @@ public class MatchControllderBase : MonoBehaviour
                 currStar = getStar(useTime);
             }
             cm.setPrefsLevelStar(level, currStar);
-            if (level > cm.FinishLevel)
+            if (level > cm.FinishLevel && currStar > 0)
             {
                 cm.FinishLevel = level;
             }

@@ -1,3 +1,8 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Builder;
 using UnityEngine;
 using Xunit;
 
@@ -109,6 +114,29 @@ public class ServerTests
         game.Run("send \"UI Root\" openUI vip");
         Assert.Contains("nL: 车手Ace", game.Show());
         Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public async Task NameAndUsedCodeSurviveANewStartOfTheServer()
+    {
+        string state = Path.Combine(Path.GetTempPath(), "server-" + Guid.NewGuid().ToString("N") + ".json");
+        WebApplication server = GameServer.Start("http://127.0.0.1:0", null, state);
+        using var game = new GameFixture(server.Urls.First());
+        game.Run("send carport(Clone) pvpDown", "type touxiang(Clone)/nameL Racer7", "click touxiang(Clone)/confirmBtn",
+            "send \"UI Root\" openUI duihuan");
+        Assert.Contains("textL: 成功领取", Redeem(game, "GIFT2024"));
+        await server.StopAsync();
+
+        server = GameServer.Start("http://127.0.0.1:0", null, state);
+        Environment.SetEnvironmentVariable("http_proxy", server.Urls.First());
+        Restart(game);
+        game.Run("send \"UI Root\" openUI vip");
+        Assert.Contains("nL: Racer7", game.Show());
+        game.Run("send \"UI Root\" openUI duihuan");
+        Assert.Contains("textL: 兑换码错误", Redeem(game, "GIFT2024"));
+        Assert.Equal(13000, Saved.Money);
+        await server.StopAsync();
+        File.Delete(state);
     }
 
     [Fact]

@@ -1,4 +1,5 @@
-// Stand-in for the game's server api.php (not the real server): answers the game's six actions, state per imei in memory.
+// Stand-in for the game's server api.php (not the real server): answers the game's six actions, state per imei in memory
+// and, with a state file (--state), kept there: read at the start, written after each action.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,19 +16,20 @@ public static class GameServer
 {
     class Player { public string name = ""; public DateTime signed; public int days; public DateTime deal; public HashSet<string> used = new HashSet<string>(); }
 
-    static readonly JsonSerializerOptions json = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+    static readonly JsonSerializerOptions json = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping, IncludeFields = true };
 
     public static void Main(string[] args)
     {
         IConfiguration cfg = new ConfigurationBuilder().AddCommandLine(args).Build();
         string today = cfg["today"];
-        WebApplication app = Start(cfg["urls"] ?? "http://127.0.0.1:5000", today == null ? null : () => DateTime.Parse(today));
+        WebApplication app = Start(cfg["urls"] ?? "http://127.0.0.1:5000", today == null ? null : () => DateTime.Parse(today), cfg["state"]);
         Console.WriteLine("game server stand-in on " + string.Join(" ", app.Urls));
         app.WaitForShutdown();
     }
 
-    // today: the server's date (null: the local date); url "http://127.0.0.1:0" takes a free port, see app.Urls.
-    public static WebApplication Start(string url, Func<DateTime> today = null)
+    // today: the server's date (null: the local date); url "http://127.0.0.1:0" takes a free port, see app.Urls;
+    // state: the file that keeps the players (null: memory only).
+    public static WebApplication Start(string url, Func<DateTime> today = null, string state = null)
     {
         today ??= () => DateTime.Today;
         Dictionary<string, string[]> codes = new Dictionary<string, string[]>();
@@ -36,7 +38,8 @@ public static class GameServer
             string[] f = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
             if (f.Length == 3 && !f[0].StartsWith("#")) codes[f[0]] = f;
         }
-        Dictionary<string, Player> players = new Dictionary<string, Player>();
+        Dictionary<string, Player> players = state != null && File.Exists(state)
+            ? JsonSerializer.Deserialize<Dictionary<string, Player>>(File.ReadAllText(state), json) : new Dictionary<string, Player>();
 
         WebApplicationBuilder builder = WebApplication.CreateBuilder();
         builder.Logging.SetMinimumLevel(LogLevel.Warning);
@@ -85,6 +88,7 @@ public static class GameServer
                     default:
                         return Results.BadRequest();
                 }
+                if (state != null) File.WriteAllText(state, JsonSerializer.Serialize(players, json));
             }
             return Results.Json(r, json);
         });

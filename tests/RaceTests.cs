@@ -47,7 +47,7 @@ public class RaceTests
         // second place (AI cars finish 2 laps at 54.5 s, 57 s, 60 s): 2 stars, the best 3 kept
         s = Again(game, "wait 56", "trigger PlayerCar FinishLine", "trigger PlayerCar FinishLine", "wait 1");
         Assert.Equal(2, MatchControllderBase.instance.currStar);
-        Assert.Contains("starL: 3", s);
+        Assert.Contains("starL: 2", s);
         Assert.Equal(3, Cm.getPrefsLevelStar(1));
         Assert.Equal(2, Cm.getPrefsLevelStar(8));
         Assert.Equal(5, Cm.getLeijiStar());
@@ -172,6 +172,13 @@ public class RaceTests
         s = game.Run("trigger PlayerCar FinishLine", "wait 0.5") + game.Show();
         Assert.Contains("titleL: victory", s);
         Assert.Equal(3, Cm.getPrefsLevelStar(5));
+        // the level's 60 s count down; run out before the lap is done, the race is lost
+        Assert.Contains("timeL: 54", Again(game, "wait 6"));
+        foreach (Car c in MatchManager.Instance.cars) c.maxSpeed = 1;
+        s = game.Run("wait 56") + game.Show();
+        Assert.False(MatchControllderBase.instance.isSuccess);
+        Assert.Contains("page newgift(Clone)", s);
+        Assert.Equal(5, Cm.FinishLevel);
     }
 
     [Fact]
@@ -236,14 +243,15 @@ public class RaceTests
         Assert.Contains("page pvp(Clone)", game.Show());
         game.Run("click pvp(Clone)/startBtn", "wait 6");
         Assert.Equal("map6", Application.loadedLevelName);
-        WaitFor(game, "对方打算发动闪电攻击");
+        Assert.Contains("item2L: 1", WaitFor(game, "对方打算发动闪电攻击"));
         game.Run("click skill2Btn");
+        Assert.Contains("item2L: 0", game.Show());
         Assert.Contains("成功抵挡对手攻击", WaitFor(game, "抵挡"));
         Assert.Equal(1f, MatchControllderBase.instance.mycar.speedRate);
         string s = game.Run("trigger PlayerCar FinishLine", "wait 0.5") + game.Show();
         Assert.Contains("page pvp(Clone)", s);
         Assert.Equal(1, Cm.FinishJinjiHistoryNum);
-        Assert.Equal(1, Cm.CurrItem2);
+        Assert.Equal(2, Cm.CurrItem2); // the PvP race spends its own items
         Assert.Empty(Engine.Errors);
     }
 
@@ -268,8 +276,10 @@ public class RaceTests
         Cm.Money = 2000;
         game.Run("click pvp(Clone)/startBtn", "wait 40", "click lose(Clone)/fucouBtn", "wait 2");
         Assert.Equal(50, Cm.Money);
-        game.Run("click readymatch(Clone)/startBtn", "wait 6");
+        s = game.Run("click readymatch(Clone)/startBtn", "wait 6") + game.Show();
         Assert.Equal(22 * 1.15f, MatchControllderBase.instance.mycar.maxSpeed, 2);
+        Assert.Contains("item2L: 3", s);
+        Assert.Contains("item3L: 3", s);
         Assert.Equal(0, Cm.FinishJinjiHistoryNum);
         Assert.Empty(Engine.Errors);
     }

@@ -211,17 +211,16 @@ public class ScreenTests
         s = game.Run("click top(Clone)/backBtn", "show");
         Assert.Contains("page carport(Clone)", s);
         Assert.Equal(new[] { GameState.Login, GameState.CarPort }, gf.stateList);
-        s = game.Run("key Escape", "wait 2", "show"); // from the garage back to the boot scene, which starts again
+        s = game.Run("key Escape", "wait 2", "show"); // from the garage back to the boot scene, which asks to exit
+        Assert.Equal("login", Application.loadedLevelName);
+        Assert.Contains("page top_tip(Clone)", s);
+        s = game.Run("click top_tip(Clone)/cancelBtn", "wait 2", "show");
         Assert.Contains("page carport(Clone)", s);
         Assert.Equal(new[] { GameState.Login, GameState.CarPort }, gf.stateList);
-
-        game.Run("send \"UI Root\" openUI top_tip", "click top_tip(Clone)/cancelBtn");
-        Assert.DoesNotContain("top_tip", game.Show());
-        Assert.False(Engine.QuitRequested);
-        game.Run("send \"UI Root\" openUI top_tip", "key Escape");
-        Assert.DoesNotContain("top_tip", game.Show());
+        game.Run("key Escape", "wait 2", "key Escape", "wait 2");
         Assert.Equal("cheku", Application.loadedLevelName);
-        game.Run("send \"UI Root\" openUI top_tip", "click top_tip(Clone)/confirmBtn");
+        Assert.False(Engine.QuitRequested);
+        game.Run("key Escape", "wait 2", "click top_tip(Clone)/confirmBtn");
         Assert.True(Engine.QuitRequested);
         Assert.Empty(Engine.Errors);
     }

@@ -111,10 +111,10 @@ namespace UnityEngine
         public static int Max(int a, int b) { return a > b ? a : b; }
     }
 
-    // Seeded, so that runs repeat; Engine.Reset re-seeds it.
+    // A fresh seed at each start of the program, as Unity's; Engine.Reset (the tests) seeds it with 0, so that runs repeat.
     public static class Random
     {
-        internal static System.Random rng = new System.Random(0);
+        internal static System.Random rng = new System.Random();
         public static int seed { set { rng = new System.Random(value); } }
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
     }

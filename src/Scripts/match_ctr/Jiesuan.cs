@@ -18,7 +18,7 @@ public class Jiesuan : PopBase
         {
             isSuccess = value;
             titleL.text = isSuccess ? "victory" : "fail";
-            starL.text = ConfigManager.GetInstance().getPrefsLevelStar(ConfigManager.GetInstance().CurrLevel).ToString();
+            starL.text = MatchControllderBase.instance.currStar.ToString();
         }
     }
 

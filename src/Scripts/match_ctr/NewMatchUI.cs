@@ -44,9 +44,9 @@ public class NewMatchUI : UIBase
 
     public void resetItem()
     {
-        chanceItemLabel(item1L, ConfigManager.GetInstance().CurrItem1);
-        chanceItemLabel(item2L, ConfigManager.GetInstance().CurrItem2);
-        chanceItemLabel(item3L, ConfigManager.GetInstance().CurrItem3);
+        chanceItemLabel(item1L, MatchInfo.ItemNum(1));
+        chanceItemLabel(item2L, MatchInfo.ItemNum(2));
+        chanceItemLabel(item3L, MatchInfo.ItemNum(3));
     }
 
     public void chanceItemLabel(UILabel l, int n)

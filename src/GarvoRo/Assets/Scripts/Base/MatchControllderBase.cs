@@ -154,10 +154,10 @@ public class MatchControllderBase : MonoBehaviour
         }
     }
 
-    // lost once the player can no longer finish within star1num place
+    // lost once the player can no longer finish within star1num place, or (gold) when the level's time limit runs out
     protected virtual bool isFailue()
     {
-        if (getFinishNum() + 1 > config.star1num)
+        if (config.limittime > 0 && isTimeOut() || getFinishNum() + 1 > config.star1num)
         {
             isSuccess = false;
             return true;

@@ -17,26 +17,40 @@ public static class MatchInfo
         }
     }
 
-    // the player's item use: spends CurrItem1-3 (sprint, shield, lightning) and does the effect (false: none left)
+    // the race's items 1-3 (sprint, shield, lightning): pvpskill1-3 in a PvP race, else CurrItem1-3
+    public static int ItemNum(int n)
+    {
+        GameFacadeManager g = GameFacadeManager.Instance;
+        ConfigManager cm = ConfigManager.GetInstance();
+        if (GameFacadeManager.isPVP)
+        {
+            return n == 1 ? g.pvpskill1 : (n == 2 ? g.pvpskill2 : g.pvpskill3);
+        }
+        return n == 1 ? cm.CurrItem1 : (n == 2 ? cm.CurrItem2 : cm.CurrItem3);
+    }
+
+    static void useItem(int n)
+    {
+        GameFacadeManager g = GameFacadeManager.Instance;
+        ConfigManager cm = ConfigManager.GetInstance();
+        if (GameFacadeManager.isPVP)
+        {
+            if (n == 1) g.pvpskill1--; else if (n == 2) g.pvpskill2--; else g.pvpskill3--;
+        }
+        else if (n == 1) cm.CurrItem1 = -1;
+        else if (n == 2) cm.CurrItem2 = -1;
+        else cm.CurrItem3 = -1;
+    }
+
+    // the player's item use: spends one of the race's items and does the effect (false: none left)
     public static bool PerformSkill(SkillType t)
     {
         MatchControllderBase m = MatchControllderBase.instance;
-        ConfigManager cm = ConfigManager.GetInstance();
         Car to = m.mycar;
-        if (t == SkillType.SpeedUp)
+        if (ItemNum((int)t) <= 0) return false;
+        useItem((int)t);
+        if (t == SkillType.Thunder)
         {
-            if (cm.CurrItem1 <= 0) return false;
-            cm.CurrItem1 = -1;
-        }
-        else if (t == SkillType.Shield)
-        {
-            if (cm.CurrItem2 <= 0) return false;
-            cm.CurrItem2 = -1;
-        }
-        else
-        {
-            if (cm.CurrItem3 <= 0) return false;
-            cm.CurrItem3 = -1;
             // the lightning strikes the leading car still racing
             to = null;
             foreach (Car c in MatchManager.Instance.cars)

@@ -21,7 +21,7 @@ public class GameHost
     // Runs one command line; returns what it prints ("" when there is nothing to say).
     public string Run(string line)
     {
-        List<string> a = Split(line);
+        List<string> a = Engine.Tokens(line);
         if (a.Count == 0) return "";
         try
         {
@@ -44,21 +44,6 @@ public class GameHost
     }
 
     static string Need(List<string> a, int n) { return a.Count >= n ? null : "error: " + a[0] + " needs " + (n - 1) + " argument(s)"; }
-
-    static List<string> Split(string line)
-    {
-        var r = new List<string>();
-        var b = new StringBuilder();
-        bool quoted = false, any = false;
-        foreach (char c in line.Trim())
-        {
-            if (c == '"') { quoted = !quoted; any = true; }
-            else if (char.IsWhiteSpace(c) && !quoted) { if (any) r.Add(b.ToString()); b.Clear(); any = false; }
-            else { b.Append(c); any = true; }
-        }
-        if (any) r.Add(b.ToString());
-        return r;
-    }
 
     static string Missing(string name) { return "error: no active object " + name; }
 

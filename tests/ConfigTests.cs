@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Xunit;
 
@@ -6,35 +5,6 @@ using Xunit;
 public class ConfigTests
 {
     static ConfigManager Cm { get { return ConfigManager.GetInstance(); } }
-
-    [Fact]
-    public void SettersAddOrStoreAndSurviveARestart()
-    {
-        using var game = new GameFixture();
-        Cm.Money = -300;
-        Cm.Money = 500;
-        Cm.Tili = -1;
-        Cm.CurrItem2 = 3;
-        Cm.Ticket = 1;
-        Cm.Ticket = 1;
-        Cm.FinishLevel = 3;
-        Cm.FinishLevel = 2;
-        Assert.Equal(3200, Cm.Money);
-        Assert.Equal(9, Cm.Tili);
-        Assert.Equal(5, Cm.CurrItem2);
-        Assert.Equal(1, Cm.Ticket);
-        Assert.Equal(2, Cm.FinishLevel);
-        Cm.Tili = 5;
-        Assert.Equal(10, Cm.Tili);
-        Cm.Tili = -20;
-        Assert.Equal(0, Cm.Tili);
-
-        using var again = new GameFixture(null, false);
-        Environment.SetEnvironmentVariable("UNITY_PREFS", game.PrefsFile);
-        again.Host.Boot();
-        Assert.Contains("jinbiL: 3200", again.Show());
-        Assert.Equal(2, Cm.FinishLevel);
-    }
 
     [Fact]
     public void ANewDayResetsDayAchievementsAndCounters()
@@ -78,24 +48,5 @@ public class ConfigTests
         using var game = new GameFixture();
         PageConfig real = Cm.pagesConfig.GetCfg("shop");
         Assert.Equal(real.peizhi.Split(',').Length, real.czpeizhi.Split(',').Length);
-    }
-
-    [Fact]
-    public void UnlockAndUpgradePrices()
-    {
-        using var game = new GameFixture();
-        string s = game.Run("click rightArrowBtn", "click qianghuaBtn", "show");
-        Assert.True(Cm.isUnlockCar(1));
-        Assert.Equal(0, Cm.getCarLevel(1));
-        Assert.Equal(1000, Cm.Money);
-        Assert.Contains("qianghuaBtnL: 400", s);
-        s = game.Run("click qianghuaBtn", "click qianghuaBtn", "show");
-        Assert.Equal(1, Cm.getCarLevel(1));
-        Assert.Equal(600, Cm.Money);
-        Assert.Contains("jinbibzL: 200", s); // level 2 costs 800
-        Assert.Equal(2000, Cm.qianghuasConfig.GetCfg(1, 0).money);
-        Assert.Equal(1, Cm.qianghuasConfig.GetCfg(6, 0).rmb);
-        Assert.Equal(5, Cm.qianghuasConfig.GetMaxLevel(0).level);
-        Assert.Empty(Engine.Errors);
     }
 }

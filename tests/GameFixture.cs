@@ -47,6 +47,13 @@ public sealed class GameFixture : IDisposable
         return "http://127.0.0.1:" + port;
     }
 
+    /// <summary>A new start of the game on the same device and saved data.</summary>
+    public void Restart()
+    {
+        Engine.Reset();
+        Host.Boot();
+    }
+
     /// <summary>Runs the commands in order; returns their output, one line each that says something.</summary>
     public string Run(params string[] commands)
     {

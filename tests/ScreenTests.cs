@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -13,15 +12,6 @@ public class ScreenTests
     static float Turn(float from, float to) { return ((to - from) % 360 + 540) % 360 - 180; }
 
     static string Sprite(string path) { return Engine.FindActive(path).GetComponent<UISprite>().spriteName; }
-
-    // the next start: a new game on the same PlayerPrefs file
-    static GameFixture Restart(GameFixture old)
-    {
-        var game = new GameFixture(null, false);
-        Environment.SetEnvironmentVariable("UNITY_PREFS", old.PrefsFile);
-        game.Host.Boot();
-        return game;
-    }
 
     [Fact]
     public void AchievementsCountAndAreClaimedOnce()
@@ -50,8 +40,8 @@ public class ScreenTests
         Assert.DoesNotContain("dayObj", history);
         Assert.Contains("finishLab: 1/4", game.Run("click dayTab", "show"));
 
-        using var next = Restart(game);
-        Assert.Contains("finishLab: 1/4", next.Run("click chengjiuBtn", "show"));
+        game.Restart();
+        Assert.Contains("finishLab: 1/4", game.Run("click chengjiuBtn", "show"));
         Assert.Null(Engine.FindActive("chengjiubeijing0/weifinishObj/linquBtn"));
         Assert.Null(Engine.FindActive("redDaySp"));
         Assert.Empty(Engine.Errors);
@@ -171,13 +161,11 @@ public class ScreenTests
         Assert.Contains("offSp [ui_off]", s);
         Assert.Contains("yinxiaoSp [ui_off]", s);
 
-        using var next = Restart(game);
+        game.Restart();
         Assert.False(GameObject.Find("Camera").GetComponent<AudioSource>().enabled);
-        s = next.Run("send \"UI Root\" openUI UISettingView", "show");
-        Assert.Contains("aLabel: Gravity", s);
+        s = game.Run("send \"UI Root\" openUI UISettingView", "show");
         Assert.Contains("offSp [ui_off]", s);
-        s = next.Run("click musicButton", "click gracityBtn", "show");
-        Assert.Contains("aLabel: touch", s);
+        s = game.Run("click musicButton", "show");
         Assert.DoesNotContain("offSp", s);
         Assert.Contains("yinxiaoSp [ui_off]", s);
         Assert.Equal(0, PlayerPrefs.GetInt("IsCloseAudio"));

@@ -11,13 +11,6 @@ public class ServerTests
 {
     static ConfigManager Saved { get { return ConfigManager.GetInstance(); } }
 
-    // A new start of the game on the same device and saved data.
-    static void Restart(GameFixture game)
-    {
-        Engine.Reset();
-        game.Host.Boot();
-    }
-
     [Fact]
     public void SignInPaysEachDayOnce()
     {
@@ -30,15 +23,15 @@ public class ServerTests
         Assert.Contains("tipL: day 1 coin +500", game.Show());
         Assert.Equal(3500, Saved.Money);
 
-        Restart(game);
+        game.Restart();
         Assert.DoesNotContain("qiandao", game.Show());
         PlayerPrefs.DeleteKey("QiandaoDay"); // the game forgets, the server still says: signed today
-        Restart(game);
+        game.Restart();
         Assert.DoesNotContain("qiandao", game.Show());
 
         GameFixture.Today = GameFixture.Today.AddDays(1);
         PlayerPrefs.SetInt("QiandaoDay", PlayerPrefs.GetInt("Day") - 1);
-        Restart(game);
+        game.Restart();
         Assert.NotNull(Engine.FindActive("qiandao(Clone)/gou1"));
         Assert.NotNull(Engine.FindActive("qiandao(Clone)/tx2"));
         game.Run("click qiandao(Clone)/confirmBtn");
@@ -110,7 +103,7 @@ public class ServerTests
         Assert.DoesNotContain("page touxiang(Clone)", game.Show());
         Assert.Equal("车手Ace", GameFacadeManager.Instance.pvpPlayer);
 
-        Restart(game); // the name comes back from the server's checkuser
+        game.Restart(); // the name comes back from the server's checkuser
         game.Run("send \"UI Root\" openUI vip");
         Assert.Contains("nL: 车手Ace", game.Show());
         Assert.Empty(Engine.Errors);
@@ -129,7 +122,7 @@ public class ServerTests
 
         server = GameServer.Start("http://127.0.0.1:0", null, state);
         Environment.SetEnvironmentVariable("http_proxy", server.Urls.First());
-        Restart(game);
+        game.Restart();
         game.Run("send \"UI Root\" openUI vip");
         Assert.Contains("nL: Racer7", game.Show());
         game.Run("send \"UI Root\" openUI duihuan");

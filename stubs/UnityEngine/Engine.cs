@@ -109,6 +109,9 @@ namespace UnityEngine
         // Gives null widget/GameObject fields of the scripts under root a blank child (as a prefab load does).
         public static void FillBlanks(GameObject root) { Prefabs.FillBlanks(root); }
 
+        // A line's tokens, split at white space; "quotes" keep spaces (a prefab line, a host command).
+        public static List<string> Tokens(string line) { return Prefabs.Tokens(line); }
+
         // The first active object whose name, path, or path suffix ("a(Clone)/b") is the query.
         public static GameObject FindActive(string query) { return Find(query, true); }
         public static GameObject Find(string query, bool activeOnly)

@@ -96,7 +96,7 @@ namespace UnityEngine
             return root;
         }
 
-        static List<string> Tokens(string s)
+        internal static List<string> Tokens(string s)
         {
             var r = new List<string>();
             var b = new StringBuilder();
@@ -104,7 +104,7 @@ namespace UnityEngine
             foreach (char c in s)
             {
                 if (c == '"') { quoted = !quoted; any = true; }
-                else if (c == ' ' && !quoted) { if (any || b.Length > 0) r.Add(b.ToString()); b.Clear(); any = false; }
+                else if (char.IsWhiteSpace(c) && !quoted) { if (any || b.Length > 0) r.Add(b.ToString()); b.Clear(); any = false; }
                 else b.Append(c);
             }
             if (any || b.Length > 0) r.Add(b.ToString());

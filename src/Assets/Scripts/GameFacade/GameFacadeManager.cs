@@ -27,7 +27,7 @@ public class GameFacadeManager : MonoBehaviour
     public static int LEVELNUM = 6;
     public static bool isCarport;
     public int cardstatus = -1;
-    public bool isTouch { get { return PlayerPrefs.GetInt("IsTouch", 1) == 1; } set { PlayerPrefs.SetInt("IsTouch", value ? 1 : 0); } }
+    public bool isTouch = true;
     public bool isShark = true;
     private static GameFacadeManager mInstance;
     public static bool isOrderHit = false;

@@ -33,10 +33,9 @@ public static class MatchInfo
     {
         GameFacadeManager g = GameFacadeManager.Instance;
         ConfigManager cm = ConfigManager.GetInstance();
-        if (GameFacadeManager.isPVP)
-        {
-            if (n == 1) g.pvpskill1--; else if (n == 2) g.pvpskill2--; else g.pvpskill3--;
-        }
+        if (GameFacadeManager.isPVP && n == 1) g.pvpskill1--;
+        else if (GameFacadeManager.isPVP && n == 2) g.pvpskill2--;
+        else if (GameFacadeManager.isPVP) g.pvpskill3--;
         else if (n == 1) cm.CurrItem1 = -1;
         else if (n == 2) cm.CurrItem2 = -1;
         else cm.CurrItem3 = -1;

@@ -37,7 +37,7 @@ public class GameHost
                 default: return "error: unknown command " + a[0] + " (click, type, send, key, wait, trigger, show)";
             }
         }
-        catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException)
+        catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException || e is InvalidCastException)
         {
             return "error: " + e.Message;
         }

@@ -44,6 +44,8 @@ public class GarageTests
         Assert.Contains("carname: Hornet", s);
         Assert.Contains("speedL: 208 KM/H", s);
         Assert.Contains("accL: 2.83 S", s);
+        game.Run("wait 1"); // each bar fills up to its own value
+        Assert.Equal(208 / 368f, Engine.FindActive("carport(Clone)/speedBar").GetComponent<UIProgressBar>().value);
         Assert.NotNull(Engine.FindActive("carport(Clone)/star3"));
         Assert.Null(Engine.FindActive("carport(Clone)/star4"));
         s = game.Run("click leftArrowBtn", "click leftArrowBtn", "show");

@@ -188,10 +188,15 @@ public class RaceTests
         Assert.Contains("item1L: 1", s);
         Assert.Contains("item3L: 1", s);
         Assert.Equal(2500, Cm.Money);
+        // finished past the 1-star 90 s: no star is no win, the extension is offered again; its 30 s give 2 stars
         s = game.Run("trigger PlayerCar FinishLine", "wait 0.5") + game.Show();
-        Assert.Contains("titleL: victory", s);
-        Assert.Equal(0, MatchControllderBase.instance.currStar); // past the 1-star 90 s: no star unlocks nothing
+        Assert.Contains("sckeepgoing(Clone)", s);
+        Assert.DoesNotContain("page victory", s);
         Assert.Equal(5, Cm.FinishLevel);
+        s = game.Run("click sckeepgoing(Clone)/jixuBtn", "wait 0.5") + game.Show();
+        Assert.Contains("titleL: victory", s);
+        Assert.Equal(2, Cm.getPrefsLevelStar(6));
+        Assert.Equal(6, Cm.FinishLevel);
     }
 
     [Fact]

@@ -82,6 +82,19 @@ public class ScreenTests
         Assert.Equal(20000 - 9000 + coins, Cm.Money);
         Assert.Equal(2 + sprint, Cm.CurrItem1);
         Assert.DoesNotContain("page jump", game.Run("click jump(Clone)/closeBtn", "show"));
+
+        // a ten-draw whose spin stops on the last cell (16th, lightning +3) pays it
+        PageConfig treasure = Cm.pagesConfig.GetCfg("treasure");
+        string weights = treasure.czpeizhi;
+        treasure.czpeizhi = "0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,100";
+        try
+        {
+            game.Restart();
+            int lightning = Cm.CurrItem3;
+            game.Run("click choujiangBtn", "click mutibtn", "wait 12");
+            Assert.Equal(lightning + 3, Cm.CurrItem3);
+        }
+        finally { treasure.czpeizhi = weights; }
         Assert.Empty(Engine.Errors);
     }
 

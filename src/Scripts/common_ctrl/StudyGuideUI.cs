@@ -8,6 +8,7 @@ public class StudyGuideUI : PopBase
 	void Start()
 	{
 		UIEventListener.Get(confirmBtn.gameObject).onClick = confirmDown;
+		UIEventListener.Get(closeBtn.gameObject).onClick = closeDown;
 	}
 
     void closeDown(GameObject go)

@@ -193,10 +193,9 @@ public class UICarPort : UIBase
 	private void updatebar ()
 	{
 
-		bool isOver = false;
+		bool isOver = true;
 		if (speedBar.value >= speedV) {
 			speedBar.value = speedV;
-						isOver = true;
 				} else {
 						speedBar.value += Time.deltaTime;
 			isOver = false;
@@ -204,7 +203,6 @@ public class UICarPort : UIBase
 	
 		if (accBar.value >= accV) {
 			accBar.value = accV;
-						isOver = true;
 				} else {
 						accBar.value += Time.deltaTime;
 			isOver = false;
@@ -212,7 +210,6 @@ public class UICarPort : UIBase
 				
 				if (speedNextBar.value >= speedNextV) {
 			speedNextBar.value = speedNextV;
-						isOver = true;
 				} else {
 						speedNextBar.value += Time.deltaTime;
 			isOver = false;
@@ -220,7 +217,6 @@ public class UICarPort : UIBase
 			
 			if (accNextBar.value >= accNextV) {
 			accNextBar.value = accNextV;
-						isOver = true;
 				} else {
 						accNextBar.value += Time.deltaTime;
 			isOver = false;
@@ -407,7 +403,7 @@ public class UICarPort : UIBase
 			
 			qianghuaBtnL.gameObject.SetActive (false);
 			manjiSp.gameObject.SetActive (true);
-			refreshStar (qianghuaNextCfg.level);
+			refreshStar (maxLevel.level);
 			qianghuaBtn.isEnabled = qianghuaBtn.enabled = false;
 		} else {
 			manjiSp.gameObject.SetActive (false);

@@ -296,7 +296,7 @@ public class GameFacadeManager : MonoBehaviour
         headers.Add("Content-Type", "application/x-www-form-urlencoded");
         string data = "token=" + SystemInfo.deviceUniqueIdentifier;
         byte[] bs = System.Text.Encoding.UTF8.GetBytes(data);
-        n = System.Uri.EscapeUriString(n);
+        n = System.Uri.EscapeDataString(n);
         WWW www = new WWW("http://game-server.example/api.php?action=savename&imei=" + SystemInfo.deviceUniqueIdentifier + "&name=" + n, bs, headers);
         yield return www;
         if (www.error != null || www.text == null || www.text == string.Empty)
@@ -600,7 +600,7 @@ public class GameFacadeManager : MonoBehaviour
             }
         }
         //在关卡页back
-        stateList.Remove(stateList[stateList.Count - 1]);
+        stateList.RemoveAt(stateList.Count - 1);
         closeState();
         if (backValue == 0)
         {
@@ -711,7 +711,7 @@ public class GameFacadeManager : MonoBehaviour
     {
         if (stateList.Count > 0)
         {
-            stateList.Remove(stateList[stateList.Count - 1]);
+            stateList.RemoveAt(stateList.Count - 1);
             addGameState(state);
             chanceState();
         }

@@ -213,7 +213,7 @@ public class MatchControllderBase : MonoBehaviour
         }
         else if (testCar == -1 && (this is TimeMatchController || this is KillMatchController || this is AddTimeMatchController))
         {
-            // a timed race ran out: offer more time (SaicheJyUI)
+            // a timed race ran out, or a time race finished with no star: offer more time (SaicheJyUI)
             Time.timeScale = 0f;
             ui.openUI(PageType.sckeepgoing);
             return;

@@ -47,7 +47,6 @@ public static class MatchInfo
         MatchControllderBase m = MatchControllderBase.instance;
         Car to = m.mycar;
         if (ItemNum((int)t) <= 0) return false;
-        useItem((int)t);
         if (t == SkillType.Thunder)
         {
             // the lightning strikes the leading car still racing
@@ -59,7 +58,9 @@ public static class MatchInfo
                     to = c;
                 }
             }
+            if (to == null) return true; // no car to strike: the item is kept
         }
+        useItem((int)t);
         SkillManager.createSkill(t, null, to);
         if (m.matchUI != null)
         {

@@ -15,7 +15,7 @@ public class PvpMatchControler : MatchControllderBase
     private Tip1UI tip1UI;
 
     private ConfigManager configManager = ConfigManager.GetInstance();
-    private int fadong = Random.Range(5,15);
+    private int fadong;
 
     private CarCamera carCamera;
     private void attackIdle()
@@ -118,6 +118,7 @@ public class PvpMatchControler : MatchControllderBase
         {
             getPower();            
         }
+        fadong = Random.Range(5,15);
         attackExec = attackIdle;
     }
 

@@ -86,8 +86,6 @@ public class TimeMatchController : MatchControllderBase
                 isSuccess = false;
             }
 
-            isSuccess = true;
-
             return true;
         }
 

@@ -171,6 +171,10 @@ public class Circler : MonoBehaviour
                     {
                         release = 100;
                     }
+                    if (touch.deltaPosition.x < -100)
+                    {
+                        release = -100;
+                    }
                     
                     ClampYawPitch();
                     transform.rotation = Quaternion.Euler(m_Pitch, m_Yaw, transform.rotation.eulerAngles.z);

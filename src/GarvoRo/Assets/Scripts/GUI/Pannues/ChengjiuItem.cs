@@ -103,6 +103,7 @@ public class ChengjiuItem : MonoBehaviour {
         weifinishObj.gameObject.SetActive(false);
         yilinquObj.gameObject.SetActive(true);
         finishL.gameObject.SetActive(false);
+        linquBtn.gameObject.SetActive(false);
     }
 
     public void closeCj()

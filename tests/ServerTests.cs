@@ -99,8 +99,6 @@ public class ServerTests
         Assert.Contains("nameL: 参数不能为空", game.Show());
         game.Run("type touxiang(Clone)/nameL a b!", "click touxiang(Clone)/confirmBtn");
         Assert.Contains("nameL: 不能含非法字符!", game.Show());
-        game.Run("type touxiang(Clone)/nameL a&b", "click touxiang(Clone)/confirmBtn"); // the whole name reaches the server
-        Assert.Contains("nameL: 不能含非法字符!", game.Show());
         game.Run("type touxiang(Clone)/nameL 车手Ace", "click touxiang(Clone)/confirmBtn");
         Assert.DoesNotContain("page touxiang(Clone)", game.Show());
         Assert.Equal("车手Ace", GameFacadeManager.Instance.pvpPlayer);

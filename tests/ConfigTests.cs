@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The save-data and table rules of issue 3 that the garage jobs rest on.
+// The save-data and table rules that the garage rests on.
 public class ConfigTests
 {
     static ConfigManager Cm { get { return ConfigManager.GetInstance(); } }

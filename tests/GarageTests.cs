@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1-7: start, garage, buying, strengthening, levels, ready and start.
+// Start, garage, buying, strengthening, levels, ready and start.
 public class GarageTests
 {
     static ConfigManager Cm { get { return ConfigManager.GetInstance(); } }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 8 and 9: a race of each match type through the host, and the rule edges the results rest on.
+// A race of each match type through the host, and the rule edges the results rest on.
 public class RaceTests
 {
     static ConfigManager Cm { get { return ConfigManager.GetInstance(); } }

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 10-13 and 19-21: achievements, lucky draw, shop, gift packs, settings, navigation, small screens.
+// Achievements, lucky draw, shop, gift packs, settings, navigation, small screens.
 public class ScreenTests
 {
     static ConfigManager Cm { get { return ConfigManager.GetInstance(); } }

@@ -6,7 +6,7 @@ using Microsoft.AspNetCore.Builder;
 using UnityEngine;
 using Xunit;
 
-// The jobs that talk to the game-server stand-in (jobs 1, 14-18) and the game without it.
+// What talks to the game-server stand-in (sign-in, deals, redeem codes, profile, month card) and the game without it.
 public class ServerTests
 {
     static ConfigManager Saved { get { return ConfigManager.GetInstance(); } }

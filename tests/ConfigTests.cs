@@ -18,8 +18,8 @@ public class ConfigTests
         Assert.True(ConfigManager.finishHistoryDict.ContainsKey(5));
 
         PlayerPrefs.SetInt("Day", PlayerPrefs.GetInt("Day") - 1);
-        Assert.Equal(0, Cm.getCurrFinishedNum(1, 16));
-        Assert.Equal(5, Cm.getCurrFinishedNum(2, 16));
+        Assert.Equal(0, Cm.getCurrFinishedNum((int)ChengjiuType.dayType, 16));
+        Assert.Equal(5, Cm.getCurrFinishedNum((int)ChengjiuType.historyType, 16));
         Assert.Empty(ConfigManager.finishDayDict);
         Assert.False(day.isLinqu);
         Assert.True(ConfigManager.finishHistoryDict.ContainsKey(5));

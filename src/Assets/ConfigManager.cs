@@ -338,21 +338,21 @@ public class ConfigManager
     {
         TopUI top = existPage(PageType.top) as TopUI;
         if (top != null)
-            top.redSp.gameObject.SetActive(hasLinqu(1) || hasLinqu(2));
+            top.redSp.gameObject.SetActive(hasLinqu((int)ChengjiuType.dayType) || hasLinqu((int)ChengjiuType.historyType));
     }
 
     public void isDayRedSp()
     {
         ChengjiuUI ui = existPage(PageType.chengjiu) as ChengjiuUI;
         if (ui != null)
-            ui.redDaySp.SetActive(hasLinqu(1));
+            ui.redDaySp.SetActive(hasLinqu((int)ChengjiuType.dayType));
     }
 
     public void isHistoryRedSp()
     {
         ChengjiuUI ui = existPage(PageType.chengjiu) as ChengjiuUI;
         if (ui != null)
-            ui.redHistorySp.SetActive(hasLinqu(2));
+            ui.redHistorySp.SetActive(hasLinqu((int)ChengjiuType.historyType));
     }
     #endregion
 }

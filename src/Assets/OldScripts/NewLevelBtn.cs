@@ -66,22 +66,21 @@ public class NewLevelBtn : MonoBehaviour
     }
     private string getLockname()
     {
-        int type = levelC.matchtype;
-        switch (type)
+        switch (levelC.matchtype)
         {
-            case 1:
+            case (int)LevelType.dixiao:
                 return "versus mode";
-            case 2:
+            case (int)LevelType.sudu:
                 return "classic mode";
-            case 3:
+            case (int)LevelType.shijian:
                 return "countdown race";
-            case 7:
+            case (int)LevelType.junlakai:
                 return "bonus match";
-            case 8:
+            case (int)LevelType.yishuibuzu:
                 return "knockout match";
-            case 5:
+            case (int)LevelType.dubulu:
                 return "Retrograde race";
-            case 9:
+            case (int)LevelType.junbucheng:
                 return "overtime race";
             default:
                 break;

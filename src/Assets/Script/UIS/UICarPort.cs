@@ -498,10 +498,10 @@ public class UICarPort : UIBase
 				level++;
 				
 				ConfigManager.GetInstance ().StrongCarHistoryNum++;
-				ConfigManager.GetInstance().isChengjiuConditionFinish(2, 16, ConfigManager.GetInstance().StrongCarHistoryNum);
+				ConfigManager.GetInstance().isChengjiuConditionFinish((int)ChengjiuType.historyType, 16, ConfigManager.GetInstance().StrongCarHistoryNum);
 				
 				ConfigManager.GetInstance ().StrongCarDayNum++;
-				ConfigManager.GetInstance().isChengjiuConditionFinish(1, 16, ConfigManager.GetInstance().StrongCarDayNum);
+				ConfigManager.GetInstance().isChengjiuConditionFinish((int)ChengjiuType.dayType, 16, ConfigManager.GetInstance().StrongCarDayNum);
 
 				qianghuaBtnL.text = currCfg.money.ToString ();
 				ConfigManager.GetInstance ().setCarLevel (idx, level);

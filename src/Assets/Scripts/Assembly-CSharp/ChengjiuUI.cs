@@ -90,7 +90,7 @@ public class ChengjiuUI : UIBase
 		int count = ConfigManager.GetInstance().cjsConfig.cjs.Count;
 		for (int i = 0; i < count; i++)
 		{
-			if (ConfigManager.GetInstance().cjsConfig.cjs[i].chengjiuType == 1)
+			if (ConfigManager.GetInstance().cjsConfig.cjs[i].chengjiuType == (int)ChengjiuType.dayType)
 			{
 				dayCount++;
 			}
@@ -147,7 +147,7 @@ public class ChengjiuUI : UIBase
 		ChengjiuItem chengjiuItem = null;
 		for (int i = 0; i < count; i++)
 		{
-			if (ConfigManager.GetInstance().cjsConfig.cjs[i].chengjiuType == 1)
+			if (ConfigManager.GetInstance().cjsConfig.cjs[i].chengjiuType == (int)ChengjiuType.dayType)
 			{
 				gameObject = UnityEngine.Object.Instantiate(Resources.Load(ResourcePathDefine.ResourceUIPath + "chengjiubeijing")) as GameObject;
 				gameObject.name = "chengjiubeijing" + i;
@@ -169,7 +169,7 @@ public class ChengjiuUI : UIBase
 		ChengjiuItem chengjiuItem = null;
 		for (int i = 0; i < count; i++)
 		{
-			if (ConfigManager.GetInstance().cjsConfig.cjs[i].chengjiuType == 2)
+			if (ConfigManager.GetInstance().cjsConfig.cjs[i].chengjiuType == (int)ChengjiuType.historyType)
 			{
 				gameObject = UnityEngine.Object.Instantiate(Resources.Load(ResourcePathDefine.ResourceUIPath + "chengjiubeijing")) as GameObject;
 				gameObject.name = "chengjiubeijing" + i;

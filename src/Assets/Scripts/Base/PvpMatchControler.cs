@@ -3,7 +3,7 @@ using UnityEngine;
 public class PvpMatchControler : MatchControllderBase
 {
     public AIDriver enemy;
-    public int laps = 1;
+    public int laps = GameFacadeManager.pvpLap;
     public int powers;
     float useTime = 0f;    
 
@@ -164,9 +164,9 @@ public class PvpMatchControler : MatchControllderBase
         configManager.FinishJinjiDayNum++;
         configManager.FinishJinjiHistoryNum++;
         //finish_jinji_history
-        configManager.isChengjiuConditionFinish(2, 20, configManager.FinishJinjiHistoryNum);
+        configManager.isChengjiuConditionFinish((int)ChengjiuType.historyType, 20, configManager.FinishJinjiHistoryNum);
         //finish_jinji_day
-        configManager.isChengjiuConditionFinish(1, 20, configManager.FinishJinjiDayNum);
+        configManager.isChengjiuConditionFinish((int)ChengjiuType.dayType, 20, configManager.FinishJinjiDayNum);
     }
 
 }

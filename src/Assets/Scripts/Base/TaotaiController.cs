@@ -102,8 +102,8 @@ public class TaotaiController : MatchControllderBase
     {
         configManager.FinishTaotaiDayNum++;
         configManager.FinishTaotaiHistoryNum++;
-        configManager.isChengjiuConditionFinish(2, 32, configManager.FinishTaotaiHistoryNum);
-        configManager.isChengjiuConditionFinish(1, 32, configManager.FinishTaotaiDayNum);
+        configManager.isChengjiuConditionFinish((int)ChengjiuType.historyType, 32, configManager.FinishTaotaiHistoryNum);
+        configManager.isChengjiuConditionFinish((int)ChengjiuType.dayType, 32, configManager.FinishTaotaiDayNum);
     }
 
 }

@@ -154,7 +154,7 @@ public class TimeMatchController : MatchControllderBase
     {
         configManager.FinishTimeDayNum++;
         configManager.FinishTimeHistoryNum++;
-        configManager.isChengjiuConditionFinish(2, 19, configManager.FinishTimeHistoryNum);
-        configManager.isChengjiuConditionFinish(1, 19, configManager.FinishTimeDayNum);
+        configManager.isChengjiuConditionFinish((int)ChengjiuType.historyType, 19, configManager.FinishTimeHistoryNum);
+        configManager.isChengjiuConditionFinish((int)ChengjiuType.dayType, 19, configManager.FinishTimeDayNum);
     }
 }

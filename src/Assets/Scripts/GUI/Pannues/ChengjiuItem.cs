@@ -24,7 +24,7 @@ public class ChengjiuItem : MonoBehaviour {
 
     private void linquDown(GameObject go)
     {
-        if (cj.chengjiuType == 1)
+        if (cj.chengjiuType == (int)ChengjiuType.dayType)
         {
             ConfigManager.GetInstance().setFinishDayChengjiu(cj, 1);
             lingQu = "2" + "_" + lingQu.Substring(lingQu.IndexOf('_') + 1);
@@ -32,7 +32,7 @@ public class ChengjiuItem : MonoBehaviour {
             ConfigManager.GetInstance().isDayRedSp();
 
         }
-        else if (cj.chengjiuType == 2)
+        else if (cj.chengjiuType == (int)ChengjiuType.historyType)
         {
             ConfigManager.GetInstance().setFinishHistoryChengjiu(cj, 1);
             lingQu = "2" + "_" + lingQu.Substring(lingQu.IndexOf('_') + 1);

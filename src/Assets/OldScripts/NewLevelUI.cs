@@ -250,7 +250,7 @@ public class NewLevelUI : DangPage
         
         int j = 0;
         int i = 0;
-        zhangName.text = "season " + bindex + string.Empty;
+        zhangName.text = "season " + bindex;
         levelName.text = levelnameArr[bindex - 1];
         int index = startL;
         for ( i = 0; index <= endL; i++)
@@ -367,8 +367,7 @@ public class NewLevelUI : DangPage
         {
             finish = 1;
         }
-        int zhang = (finish % pageNum) == 0 ? (finish / pageNum) : (finish / pageNum + 1);
-        Bindex = zhang;
+        Bindex = (finish % pageNum) == 0 ? (finish / pageNum) : (finish / pageNum + 1);
         int index = 0;
         for (int i = 0; i < levelList.Count; i++)
         {
@@ -469,8 +468,6 @@ public class NewLevelUI : DangPage
         {
             currBtn.quan.SetActive(false);
         }
-        int index = showfinish - xx;
-
         int idex = -1;
         for (int i = 0; i < levelList.Count; i++)
         {

@@ -247,7 +247,6 @@ public class TreasureUI : UIBase
 	{
         int rank = UnityEngine.Random.Range(1, 101);
         int length = rankArr.Length;
-        int tmp = 0;
         int left = 0;
         int right = 0;
         int ranksss = 0;
@@ -258,9 +257,8 @@ public class TreasureUI : UIBase
             {
                 continue;
             }
-			tmp = ranksss;
             left = right + 1;
-            right = right + tmp;
+            right = right + ranksss;
             if (rank >= left && rank <= right)
             {
                 return i;
@@ -327,11 +325,9 @@ public class TreasureUI : UIBase
 
     private void jumpCalc()
     {
-        int h = 0;
         for (int i = mutiIndex; i < 10; i++)
         {
-            h = backJilv();
-            bonuList.Add(h);
+            bonuList.Add(backJilv());
         }
     }
 

@@ -554,10 +554,10 @@ public class UICarPort : UIBase
 		float realSpeed = 368f;
 		float realAcc = 225f;
 		
-		speedV = (float)(cfg.xianshiSpeed) / realSpeed;
+		speedV = cfg.xianshiSpeed / realSpeed;
 		speedL.text = cfg.speed * 8 + " KM/H";
 		
-		accV = (float)(cfg.acc) / realAcc;
+		accV = cfg.acc / realAcc;
 
 		float accTmp = cfg.acc / 10.0f;
 		accTmp = ((10.0f / accTmp) * 3.0f);
@@ -571,8 +571,8 @@ public class UICarPort : UIBase
 	
 		
 		if (nextCfg != null) {
-			accNextV = (float)(nextCfg.acc) / realAcc;
-			speedNextV = (float)(nextCfg.xianshiSpeed) / realSpeed;
+			accNextV = nextCfg.acc / realAcc;
+			speedNextV = nextCfg.xianshiSpeed / realSpeed;
 		} else {
 			accNextV = accV;
 			speedNextV = speedV;

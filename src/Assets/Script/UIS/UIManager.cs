@@ -193,7 +193,7 @@ public class PagesConfig
 	public PageConfig GetCfg(string s)
 	{
 		if (!cfgByPage.ContainsKey(s)) {
-			Debug.Log("没找到页面配置文件:" + s.ToString());
+			Debug.Log("没找到页面配置文件:" + s);
 			return null;
 		}
 		return cfgByPage[s];

@@ -306,8 +306,7 @@ public class ChengjiuUI : UIBase
 
 	private void dayTabDown(GameObject go)
 	{
-		bool flag = updateDayItems();
-		if (flag)
+		if (updateDayItems())
 		{
 			scrollViewDayPan.SetDragAmount(0f, 0f, false);
 		}
@@ -317,8 +316,7 @@ public class ChengjiuUI : UIBase
 
 	private void historyTabDown(GameObject go)
 	{
-		bool flag = updateHistoryItems();
-		if (flag)
+		if (updateHistoryItems())
 		{
 			scrollViewHisPan.SetDragAmount(0f, 0f, false);
 		}

@@ -69,10 +69,9 @@ public class TaotaiController : MatchControllderBase
                 bool isFinish = instance.deleteAICarIndex();
                 if (isFinish)
                 {
-                    int tmpStar = getCurrStar(playCount);
-                    currStar = tmpStar;
+                    currStar = getCurrStar(playCount);
                     //促发关卡通关
-                    if (tmpStar > 0)
+                    if (currStar > 0)
                     {
                         isSuccess = true;
                         lost = true;

@@ -113,13 +113,11 @@ public class TimeMatchController : MatchControllderBase
 
     public void addTime(int t)
     {
-        float tmpUseTime = useTime;
-        tmpUseTime -= t;
-        if (tmpUseTime < 0f)
+        useTime -= t;
+        if (useTime < 0f)
         {
-            tmpUseTime = 0f;
+            useTime = 0f;
         }
-        useTime = tmpUseTime;
         NewMatchUI match = UIManager.GetInstance().getUI(PageType.match) as NewMatchUI;
         match.tmpT = 0f;
         

@@ -1069,7 +1069,7 @@ public class GameFacadeManager : MonoBehaviour
             }
             else
             {
-                LoadUI loadUI = UIManager.GetInstance().openUI(PageType.load) as LoadUI;
+                UIManager.GetInstance().openUI(PageType.load);
                 StartCoroutine("loadCheku");
             }
 
@@ -1086,7 +1086,7 @@ public class GameFacadeManager : MonoBehaviour
         }
         else if (currState == GameState.backJinji)
         {
-            LoadUI loadUI = UIManager.GetInstance().openUI(PageType.load) as LoadUI;
+            UIManager.GetInstance().openUI(PageType.load);
             StartCoroutine("backJinji");
         }
 
@@ -1113,7 +1113,7 @@ public class GameFacadeManager : MonoBehaviour
            
             SoundController.instance.stopALlMusic();
             loadContentV = Random.Range(1,15);
-            Loading load = UIManager.GetInstance().openUI(PageType.load) as Loading;
+            UIManager.GetInstance().openUI(PageType.load);
             StartCoroutine("loadLevel", cfg);
         }
 
@@ -1137,8 +1137,6 @@ public class GameFacadeManager : MonoBehaviour
 
     IEnumerator loadLevel(LevelConfig cfg)
     {
-        int levelId = ConfigManager.GetInstance().CurrLevel;
-
         int r = Random.Range(1, 7);
         string str = string.Empty;
         if (MatchManager.matchType == MatchType.JINJI_MATCH)
@@ -1423,7 +1421,7 @@ public class GameFacadeManager : MonoBehaviour
     }
     public float getTiliBarValue()
     {
-        return (float)ConfigManager.GetInstance().Tili / 10f;
+        return ConfigManager.GetInstance().Tili / 10f;
     }
     public void xiaohaoTili(int n = 100)
     {
@@ -1457,9 +1455,8 @@ public class GameFacadeManager : MonoBehaviour
     {
         ConfigManager config = ConfigManager.GetInstance();
         int idDY = config.getPrefsLevelSkill((int)t);
-        int typeDY = (int)t;
         idDY++;
-        ItemConfig cfg = config.itemsConfig.getItems(typeDY, idDY);
+        ItemConfig cfg = config.itemsConfig.getItems((int)t, idDY);
         if (cfg == null)
         {
             return true;

@@ -110,8 +110,7 @@ public class ChengjiuItem : MonoBehaviour {
     {        
         finishL.gameObject.SetActive(true);
         int mNum = cj.conditionNum;
-        int ss = ConfigManager.GetInstance().getCurrFinishedNum(cj.chengjiuType,cj.conditionType);
-        int nn = ss;
+        int nn = ConfigManager.GetInstance().getCurrFinishedNum(cj.chengjiuType,cj.conditionType);
         finishL.text = nn + "/" + mNum;
         linquBtn.gameObject.SetActive(false);
     }

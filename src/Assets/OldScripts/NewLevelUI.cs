@@ -13,7 +13,7 @@ public class NewLevelUI : DangPage
     /// <summary>
     /// 解凌介绍
     /// </summary>
-    public GameObject tt;
+    public GameObject introduceObj;
     public UILabel levelName;
     public UILabel zhangName;
     public UILabel starL;
@@ -75,7 +75,7 @@ public class NewLevelUI : DangPage
                 if (zj != null)
                 {
                     zj.Exit();
-                    tt.SetActive(true);
+                    introduceObj.SetActive(true);
                 }
             }
         }
@@ -291,7 +291,7 @@ public class NewLevelUI : DangPage
                 getFinishLevel(currBtn.levelC.matchtype, r);
                 UpdateStarL();
                 lastBtn = currBtn;
-                TweenPosition pos = TweenPosition.Begin(tt, 0.3f, new Vector3(1000, 0, 0));
+                TweenPosition pos = TweenPosition.Begin(introduceObj, 0.3f, new Vector3(1000, 0, 0));
                 pos.PlayForward();
                 Invoke("fuckjieshao", 0.6f);
             }
@@ -302,7 +302,7 @@ public class NewLevelUI : DangPage
     {
         if (currBtn != null)
         {
-            TweenPosition pos = TweenPosition.Begin(tt, 0.3f, new Vector3(0, 0, 0));
+            TweenPosition pos = TweenPosition.Begin(introduceObj, 0.3f, new Vector3(0, 0, 0));
             pos.PlayForward();
 
             introduce1L.text = currBtn.levelC.name;
@@ -455,7 +455,7 @@ public class NewLevelUI : DangPage
             }
             pageNum = maxcount / levelnameArr.Length;
         }
-        int xx = finish % pageNum;
+        int posInPage = finish % pageNum;
 
         int startL = (Bindex - 1) * pageNum + 1;
         int endL = Bindex * pageNum;
@@ -488,11 +488,11 @@ public class NewLevelUI : DangPage
         {
             move = 1067;
         }
-        if (xx >= 3)
+        if (posInPage >= 3)
         {
-            move -= (xx - 2) * (itemPadding);
+            move -= (posInPage - 2) * (itemPadding);
         }
-        if (xx == 0)
+        if (posInPage == 0)
         {
             move = 0;
         }

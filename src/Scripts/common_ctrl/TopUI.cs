@@ -35,17 +35,17 @@ public class TopUI : UIBase
 		shopSp.gameObject.SetActive(false);
 	}
 
-	public void forbiddenBtn(bool isF)
+	public void setBtnEnabled(bool isEnabled)
 	{
-		chengjiuBtn.isEnabled = isF;
-		choujiangBtn.isEnabled = isF;
-		scBtn.isEnabled = isF;
-		backBtn.isEnabled = isF;
+		chengjiuBtn.isEnabled = isEnabled;
+		choujiangBtn.isEnabled = isEnabled;
+		scBtn.isEnabled = isEnabled;
+		backBtn.isEnabled = isEnabled;
 
-		chengjiuBtn.enabled = isF;
-		choujiangBtn.enabled = isF;
-		scBtn.enabled = isF;
-		backBtn.enabled = isF;
+		chengjiuBtn.enabled = isEnabled;
+		choujiangBtn.enabled = isEnabled;
+		scBtn.enabled = isEnabled;
+		backBtn.enabled = isEnabled;
 	}
 	public void closePane()
 	{

@@ -36,35 +36,35 @@ public class TreasureUI : UIBase
 	public UILabel label;
 	public int cc;
 
-    bool isForbidden = true;
-    public bool IsForbidden
+    bool isBtnEnabled = true;
+    public bool IsBtnEnabled
     {
-        get { return isForbidden; }
+        get { return isBtnEnabled; }
         set
         {
-            if (isForbidden == value)
+            if (isBtnEnabled == value)
             {
                 return;
             }
-            isForbidden = value;
-            oneBtn.enabled = isForbidden;
-            mutibtn.enabled = isForbidden;
-            oneBtn.isEnabled = isForbidden;
-            mutibtn.isEnabled = isForbidden;
-            topUI.forbiddenBtn(isForbidden);
+            isBtnEnabled = value;
+            oneBtn.enabled = isBtnEnabled;
+            mutibtn.enabled = isBtnEnabled;
+            oneBtn.isEnabled = isBtnEnabled;
+            mutibtn.isEnabled = isBtnEnabled;
+            topUI.setBtnEnabled(isBtnEnabled);
         }
     }
 
 	void jumpDown(GameObject go)
 	{
-        if (!isForbidden)
+        if (!isBtnEnabled)
         {
             exec = idle;
             jumpCalc();
             LianxuChoujiang jump = UIManager.GetInstance().openUI(PageType.jump) as LianxuChoujiang;
             jump.startIndex = mutiIndex;
             jump.setContent(bonuList);
-            IsForbidden = true;
+            IsBtnEnabled = true;
             resetDuobao();
             jumpBtn.gameObject.SetActive(false);
         }
@@ -98,13 +98,13 @@ public class TreasureUI : UIBase
 		mutiL.text = mutiMoney.ToString();
 	}
 
-    public TreasureItem getItem(int tmp)
+    public TreasureItem getItem(int n)
     {
-        if (tmp == -1)
+        if (n == -1)
         {
-            tmp = 15;
+            n = 15;
         }
-        return treasureArr[tmp];
+        return treasureArr[n];
     }
 	
 	void Start()
@@ -135,7 +135,7 @@ public class TreasureUI : UIBase
 	{
 		exec();
 
-        if (isForbidden)
+        if (isBtnEnabled)
         {
             GameFacadeManager.Instance.backEscape();
         }
@@ -205,7 +205,7 @@ public class TreasureUI : UIBase
     {
         Time.timeScale = 1;
         speed = 0.2f;
-        IsForbidden = false;
+        IsBtnEnabled = false;
         resetDuobao();
         exec = quickDuobao;
     }
@@ -239,7 +239,7 @@ public class TreasureUI : UIBase
 
             GameFacadeManager.Instance.openTipTxt("恭喜抽中" + item.carname);
         }
-		IsForbidden = true;
+		IsBtnEnabled = true;
         exec = idle;
     }
 	
@@ -249,16 +249,16 @@ public class TreasureUI : UIBase
         int length = rankArr.Length;
         int left = 0;
         int right = 0;
-        int ranksss = 0;
+        int itemRank = 0;
         for (int i = 0; i < length; i++)
         {
-            ranksss = int.Parse(rankArr[i]);
-            if (ranksss == 0)
+            itemRank = int.Parse(rankArr[i]);
+            if (itemRank == 0)
             {
                 continue;
             }
             left = right + 1;
-            right = right + ranksss;
+            right = right + itemRank;
             if (rank >= left && rank <= right)
             {
                 return i;
@@ -307,7 +307,7 @@ public class TreasureUI : UIBase
         Time.timeScale = 1;
         speed = 0.2f;
         cc = 0;
-        IsForbidden = false;
+        IsBtnEnabled = false;
         mutiIndex = 0;
         resetDuobao();
         exec = runQuickMutiDuobao;
@@ -530,7 +530,7 @@ public class TreasureUI : UIBase
         if (mutiIndex >= M)
         {
 			jumpBtn.gameObject.SetActive(false);
-            IsForbidden = true;
+            IsBtnEnabled = true;
             exec = idle;
         }
         else

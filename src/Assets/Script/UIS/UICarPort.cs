@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class UICarPort : UIBase
 {
-	public UILabel fuckL;
+	public UILabel libaoL;
 	public Vector3 prePos = Vector3.zero;
 	public Vector3 preElr = new Vector3( 0, 157.39f, 0 );
 	private static UICarPort instance = null;
@@ -75,7 +75,7 @@ public class UICarPort : UIBase
 
 
 	public UIButton right_libaoBtn;
-	public UILabel right_fuckL;
+	public UILabel right_libaoL;
 
 	public Transform blink;
 
@@ -119,7 +119,7 @@ public class UICarPort : UIBase
 			ConfigManager.GetInstance ().setUnlockCar (0);
 		}
 
-		GameFacadeManager.Instance.carPortliboName (fuckL,right_fuckL,libaoBtn,libaoLbjnBtn);
+		GameFacadeManager.Instance.carPortliboName (libaoL,right_libaoL,libaoBtn,libaoLbjnBtn);
 		
 		setCarSpeed ();
 		updateBtn ();
@@ -391,11 +391,11 @@ public class UICarPort : UIBase
 
 	public void updateBtn ()
 	{
-		QianghuaConfig qianghuaNextCfg = ConfigManager.GetInstance ().qianghuasConfig.GetCfg (idx, ConfigManager.GetInstance ().getCarLevel (idx));
-		QianghuaConfig currCfg = ConfigManager.GetInstance ().qianghuasConfig.GetCfg (idx, ConfigManager.GetInstance ().getCarLevel (idx) + 1);
+		QianghuaConfig cfg = ConfigManager.GetInstance ().qianghuasConfig.GetCfg (idx, ConfigManager.GetInstance ().getCarLevel (idx));
+		QianghuaConfig nextCfg = ConfigManager.GetInstance ().qianghuasConfig.GetCfg (idx, ConfigManager.GetInstance ().getCarLevel (idx) + 1);
 		QianghuaConfig maxLevel = ConfigManager.GetInstance ().qianghuasConfig.GetMaxLevel (idx);
 		
-		if (qianghuaNextCfg == null || qianghuaNextCfg.level == maxLevel.level) {
+		if (cfg == null || cfg.level == maxLevel.level) {
 			qhSp.gameObject.SetActive (false);
 			coinSp.gameObject.SetActive (false);
 			rmbSp.gameObject.SetActive (false);
@@ -411,12 +411,12 @@ public class UICarPort : UIBase
 			qianghuaBtn.isEnabled = qianghuaBtn.enabled = true;
 				
 			if (!ConfigManager.GetInstance().isUnlockCar(idx)) {
-				if (qianghuaNextCfg.rmb == 0) {
+				if (cfg.rmb == 0) {
 					qhSp.gameObject.SetActive (false);
 					coinSp.gameObject.SetActive (true);
 					rmbSp.gameObject.SetActive (false);
 					lockSp.gameObject.SetActive (true);
-					qianghuaBtnL.text = qianghuaNextCfg.money.ToString ();
+					qianghuaBtnL.text = cfg.money.ToString ();
 				} else {
 			
 					qhSp.gameObject.SetActive (false);
@@ -424,19 +424,19 @@ public class UICarPort : UIBase
 					rmbSp.gameObject.SetActive (true);
 					lockSp.gameObject.SetActive (true);
 					
-					qianghuaBtnL.text = qianghuaNextCfg.money.ToString ();
+					qianghuaBtnL.text = cfg.money.ToString ();
 				}
 			} else {
 				qhSp.gameObject.SetActive (true);
 				coinSp.gameObject.SetActive (false);
 				rmbSp.gameObject.SetActive (false);
 				lockSp.gameObject.SetActive (false);
-				refreshStar (qianghuaNextCfg.level);
+				refreshStar (cfg.level);
 
-				if (currCfg != null) {
-					qianghuaBtnL.text = currCfg.money.ToString ();
+				if (nextCfg != null) {
+					qianghuaBtnL.text = nextCfg.money.ToString ();
 				} else {
-					qianghuaBtnL.text = qianghuaNextCfg.money.ToString ();
+					qianghuaBtnL.text = cfg.money.ToString ();
 				}
 			}
 				
@@ -657,7 +657,7 @@ public class UICarPort : UIBase
 	{
 		base.Refresh (refreshData);
 
-		GameFacadeManager.Instance.carPortliboName (fuckL,right_fuckL,libaoBtn,libaoLbjnBtn);
+		GameFacadeManager.Instance.carPortliboName (libaoL,right_libaoL,libaoBtn,libaoLbjnBtn);
 		if (!ConfigManager.GetInstance ().isAreadyQiandao ()) {		
 			isQiandao = true;
 			GameFacadeManager.Instance.connectQiandao ();

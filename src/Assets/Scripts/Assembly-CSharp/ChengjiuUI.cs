@@ -143,18 +143,18 @@ public class ChengjiuUI : UIBase
 	private void initDayItems()
 	{
 		int count = ConfigManager.GetInstance().cjsConfig.GetCount();
-		GameObject gameObject = null;
+		GameObject itemObj = null;
 		ChengjiuItem chengjiuItem = null;
 		for (int i = 0; i < count; i++)
 		{
 			if (ConfigManager.GetInstance().cjsConfig.cjs[i].chengjiuType == (int)ChengjiuType.dayType)
 			{
-				gameObject = UnityEngine.Object.Instantiate(Resources.Load(ResourcePathDefine.ResourceUIPath + "chengjiubeijing")) as GameObject;
-				gameObject.name = "chengjiubeijing" + i;
-				gameObject.transform.parent = dayObj.transform;
-				gameObject.transform.localPosition = new Vector3(-265f, 98f, 0f);
-				gameObject.transform.localScale = Vector3.one;
-				chengjiuItem = gameObject.GetComponent<ChengjiuItem>();
+				itemObj = UnityEngine.Object.Instantiate(Resources.Load(ResourcePathDefine.ResourceUIPath + "chengjiubeijing")) as GameObject;
+				itemObj.name = "chengjiubeijing" + i;
+				itemObj.transform.parent = dayObj.transform;
+				itemObj.transform.localPosition = new Vector3(-265f, 98f, 0f);
+				itemObj.transform.localScale = Vector3.one;
+				chengjiuItem = itemObj.GetComponent<ChengjiuItem>();
 				dayItemList.Add(chengjiuItem);
 				chengjiuItem.cj = ConfigManager.GetInstance().cjsConfig.cjs[i];
 				setSortFiled(chengjiuItem, ChengjiuType.dayType, i);
@@ -165,18 +165,18 @@ public class ChengjiuUI : UIBase
 	private void initHistoryItems()
 	{
 		int count = ConfigManager.GetInstance().cjsConfig.GetCount();
-		GameObject gameObject = null;
+		GameObject itemObj = null;
 		ChengjiuItem chengjiuItem = null;
 		for (int i = 0; i < count; i++)
 		{
 			if (ConfigManager.GetInstance().cjsConfig.cjs[i].chengjiuType == (int)ChengjiuType.historyType)
 			{
-				gameObject = UnityEngine.Object.Instantiate(Resources.Load(ResourcePathDefine.ResourceUIPath + "chengjiubeijing")) as GameObject;
-				gameObject.name = "chengjiubeijing" + i;
-				gameObject.transform.parent = historyObj.transform;
-				gameObject.transform.localScale = Vector3.one;
-				gameObject.transform.localPosition = Vector3.zero;
-				chengjiuItem = gameObject.GetComponent<ChengjiuItem>();
+				itemObj = UnityEngine.Object.Instantiate(Resources.Load(ResourcePathDefine.ResourceUIPath + "chengjiubeijing")) as GameObject;
+				itemObj.name = "chengjiubeijing" + i;
+				itemObj.transform.parent = historyObj.transform;
+				itemObj.transform.localScale = Vector3.one;
+				itemObj.transform.localPosition = Vector3.zero;
+				chengjiuItem = itemObj.GetComponent<ChengjiuItem>();
 				historyItemList.Add(chengjiuItem);
 				chengjiuItem.cj = ConfigManager.GetInstance().cjsConfig.cjs[i];
 				setSortFiled(chengjiuItem, ChengjiuType.historyType, i);
@@ -190,12 +190,12 @@ public class ChengjiuUI : UIBase
 		ChengjiuItem chengjiuItem = null;
 		CjConfig c = null;
 		Chengjiu value = null;
-		Vector3 zero = Vector3.zero;
+		Vector3 position = Vector3.zero;
 		for (int i = 0; i < dayItemList.Count; i++)
 		{
 			chengjiuItem = dayItemList[i];
-			zero.y = padding * i;
-			chengjiuItem.transform.localPosition = zero;
+			position.y = padding * i;
+			chengjiuItem.transform.localPosition = position;
 			c = chengjiuItem.cj;
 			value = null;
 			if (ConfigManager.finishDayDict.ContainsKey(c.ID))
@@ -249,12 +249,12 @@ public class ChengjiuUI : UIBase
 		ChengjiuItem chengjiuItem = null;
 		CjConfig c = null;
 		Chengjiu value = null;
-		Vector3 zero = Vector3.zero;
+		Vector3 position = Vector3.zero;
 		for (int i = 0; i < historyItemList.Count; i++)
 		{
 			chengjiuItem = historyItemList[i];
-			zero.y = padding * i;
-			chengjiuItem.transform.localPosition = zero;
+			position.y = padding * i;
+			chengjiuItem.transform.localPosition = position;
 			c = chengjiuItem.cj;
 			value = null;
 			if (ConfigManager.finishHistoryDict.ContainsKey(c.ID))

@@ -50,8 +50,8 @@ public class DaojuUI : PopBase
 				PageConfig cfg = ConfigManager.GetInstance().pagesConfig.GetCfg(PageType.daoju.ToString());
 				peizhiArr = cfg.peizhi.Split(',');
 			}
-			int num2 = int.Parse(peizhiArr[bindex]);
-			countL.text = (skillArr[bindex] * num2).ToString();
+			int unitPrice = int.Parse(peizhiArr[bindex]);
+			countL.text = (skillArr[bindex] * unitPrice).ToString();
 			numL.text = num.ToString();
 		}
 	}

@@ -15,7 +15,7 @@ public class MatchControllderBase : MonoBehaviour
     public int currStar;
     public NewMatchUI matchUI;
     public float useTime;
-    public Tip1UI gu;
+    public Tip1UI tipUI;
 
     private bool isStart = false;
     private bool isEnd = false;

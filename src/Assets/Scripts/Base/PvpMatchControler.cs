@@ -5,7 +5,7 @@ public class PvpMatchControler : MatchControllderBase
     public AIDriver enemy;
     public int laps = GameFacadeManager.pvpLap;
     public int powers;
-    float useTime = 0f;    
+    float attackTime = 0f;    
 
     private delegate void akMethod();
 
@@ -22,11 +22,11 @@ public class PvpMatchControler : MatchControllderBase
     {
         if (!isFadong)
         {
-            useTime += Time.deltaTime;
+            attackTime += Time.deltaTime;
 
-            if (useTime > fadong)
+            if (attackTime > fadong)
             {
-                useTime = 0f;
+                attackTime = 0f;
                 isFadong = true;
             }           
         }
@@ -43,9 +43,9 @@ public class PvpMatchControler : MatchControllderBase
 
     private void enemyAttack()
     {
-        useTime += Time.deltaTime;
+        attackTime += Time.deltaTime;
 
-        if (useTime > 3f)
+        if (attackTime > 3f)
         {
             SkillManager.createSkill(SkillType.Thunder,enemy,mycar);
 

@@ -6,7 +6,7 @@ public class TaotaiController : MatchControllderBase
 
     protected tipMehod tipExec;
     private float tt = 0f;
-    private bool lost = false;
+    private bool isOver = false;
 
     protected ConfigManager configManager = ConfigManager.GetInstance();
     protected override void PreMatch_End()
@@ -30,17 +30,17 @@ public class TaotaiController : MatchControllderBase
     }
 
 
-    private int getCurrStar(int rr)
+    private int getCurrStar(int place)
     {
-        if (rr == 1)
+        if (place == 1)
         {
             return 3;
         }
-        if (rr == 2)
+        if (place == 2)
         {
             return 2;
         }
-        else if (rr == 3)
+        else if (place == 3)
         {
             return 1;
         }
@@ -74,12 +74,12 @@ public class TaotaiController : MatchControllderBase
                     if (currStar > 0)
                     {
                         isSuccess = true;
-                        lost = true;
+                        isOver = true;
                     }
                     else
                     {
                         isSuccess = false;
-                        lost = true;
+                        isOver = true;
                     }
 
                 }
@@ -88,7 +88,7 @@ public class TaotaiController : MatchControllderBase
              
 
                 
-        return lost;
+        return isOver;
     }
   
 

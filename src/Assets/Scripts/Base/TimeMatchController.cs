@@ -21,9 +21,9 @@ public class TimeMatchController : MatchControllderBase
 
     private void start4Exec()
     {
-        gu = UIManager.GetInstance().openUI(PageType.tip1) as Tip1UI;
-        gu.setLab("3 Star target：" + config.star3num);
-        gu.close();
+        tipUI = UIManager.GetInstance().openUI(PageType.tip1) as Tip1UI;
+        tipUI.setLab("3 Star target：" + config.star3num);
+        tipUI.close();
         tipExec = start3Exec;
     }
 
@@ -31,9 +31,9 @@ public class TimeMatchController : MatchControllderBase
     {
         if (config.star3num < useTime)
         {
-            gu = UIManager.GetInstance().openUI(PageType.tip1) as Tip1UI;
-            gu.setLab("2 Star target：" + config.star2num);
-            gu.close();
+            tipUI = UIManager.GetInstance().openUI(PageType.tip1) as Tip1UI;
+            tipUI.setLab("2 Star target：" + config.star2num);
+            tipUI.close();
             tipExec = start2Exec;
         }
     }
@@ -43,9 +43,9 @@ public class TimeMatchController : MatchControllderBase
     {
         if (config.star2num < useTime)
         {
-            gu = UIManager.GetInstance().openUI(PageType.tip1) as Tip1UI;
-            gu.setLab("一星目标：" + config.star1num);
-            gu.close();
+            tipUI = UIManager.GetInstance().openUI(PageType.tip1) as Tip1UI;
+            tipUI.setLab("一星目标：" + config.star1num);
+            tipUI.close();
             tipExec = start1Exec;
         }
     }
@@ -54,9 +54,9 @@ public class TimeMatchController : MatchControllderBase
     {
         if (config.star1num < useTime)
         {
-            gu = UIManager.GetInstance().openUI(PageType.tip1) as Tip1UI;
-            gu.setLab("Unlock the next mission：" + config.limittime+" finish the game");
-            gu.close();
+            tipUI = UIManager.GetInstance().openUI(PageType.tip1) as Tip1UI;
+            tipUI.setLab("Unlock the next mission：" + config.limittime+" finish the game");
+            tipUI.close();
             
             tipExec = idle;
         }
@@ -126,8 +126,8 @@ public class TimeMatchController : MatchControllderBase
         
         reset();
 
-        gu.setLab("add " + t + " seconds");
-        gu.close();
+        tipUI.setLab("add " + t + " seconds");
+        tipUI.close();
     }
     protected override bool isFailue()
     {

@@ -572,7 +572,7 @@ public class GameFacadeManager : MonoBehaviour
         stateList.Add(value);
         currState = value;
     }
-    public void getGameState()
+    public void popGameState()
     {
         int backValue = 0;
         if (stateList.Count - 1 > 0)
@@ -620,7 +620,7 @@ public class GameFacadeManager : MonoBehaviour
 
     public void lastPage()
     {
-        getGameState();
+        popGameState();
         chanceState();
         pressBtn = null;
         TopUI top = UIManager.GetInstance().getUI(PageType.top) as TopUI;
@@ -656,7 +656,7 @@ public class GameFacadeManager : MonoBehaviour
     }
 
 
-    public void ffff()
+    public void peekGameState()
     {
         lastState = stateList[stateList.Count - 1];
         currState = stateList[stateList.Count - 2];
@@ -1585,24 +1585,24 @@ public class GameFacadeManager : MonoBehaviour
 
     #endregion
 	#region 礼包面板显示处理
-	public void carPortliboName(UILabel fuckL, UILabel right_fuckL, UIButton libaoBtn, UIButton libaoLbjnBtn)
+	public void carPortliboName(UILabel libaoL, UILabel right_libaoL, UIButton libaoBtn, UIButton libaoLbjnBtn)
 	{
 
 	}
 
-    public void carPortliboName(UILabel fuckL, UIButton libaoBtn)
+    public void carPortliboName(UILabel libaoL, UIButton libaoBtn)
     {
         if (ConfigManager.GetInstance().Libao30 == 0)
         {
-            fuckL.text = "超值大礼包";
+            libaoL.text = "超值大礼包";
         }
         else if (ConfigManager.GetInstance().LibaoWuDi == 0)
         {
-            fuckL.text = "新手无敌大礼包";
+            libaoL.text = "新手无敌大礼包";
         }
         else if (ConfigManager.GetInstance().Libao20 == 0 || ConfigManager.GetInstance().Libao20 == 1)
         {
-            fuckL.text = "金币大礼包";
+            libaoL.text = "金币大礼包";
         }
         else
         {

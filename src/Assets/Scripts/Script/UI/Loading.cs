@@ -94,7 +94,7 @@ public class Loading : PopBase
         }
     }
 
-	public void setLocale(float v = 1.5f)
+	public void setLocalScale(float v = 1.5f)
 	{
 		transform.localScale =new Vector3(v,v,v);
 	}

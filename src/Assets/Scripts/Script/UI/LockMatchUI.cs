@@ -15,9 +15,9 @@ public class LockMatchUI : PopBase {
         UIEventListener.Get(closeBtn.gameObject).onClick = closeDown;
         UIEventListener.Get(confirmBtn.gameObject).onClick = confirmDown;
         ConfigManager conf = ConfigManager.GetInstance();
-        PageConfig pae = conf.pagesConfig.GetCfg(PageType.lockmatch.ToString());        
-        l = int.Parse(pae.priceMoney);
-        diamondL.text = pae.priceMoney;
+        PageConfig page = conf.pagesConfig.GetCfg(PageType.lockmatch.ToString());        
+        l = int.Parse(page.priceMoney);
+        diamondL.text = page.priceMoney;
     }
 
     void closeDown(GameObject go)
